@@ -1,0 +1,251 @@
+using System;
+using System.Drawing;
+using T = System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+
+
+using System.Drawing.Text;
+
+namespace Universal_JukeBox
+{
+    /// <summary>
+    /// Holds one waveform and reuses a single bitmap across redraws. Callers get the same Bitmap
+    /// object back each time.
+    /// </summary>
+    public class cFMODDisplayWaveForm:IDisposable
+    {
+        private Bitmap _Buffer;
+        
+        public cWaveFormData _WFData = new cWaveFormData();
+        private bool disposed = false;
+
+        public delegate void ReadingAudioDataHandler(int Progress);
+        public event ReadingAudioDataHandler ReadingAudioData;
+
+        /// <summary>
+        /// The finalizer only sets the disposed flag.
+        /// </summary>
+        ~cFMODDisplayWaveForm()
+        {
+            Dispose();
+        }
+
+        /// <summary>
+        /// On a miss _WFData becomes null. A later Redraw then fails inside its try and returns
+        /// null, and SaveWaveForm returns false.
+        /// </summary>
+        public bool LoadWaveForm(string SoundFile, double wScale)
+        {
+            cWaveFormTools _WFTools = new cWaveFormTools();
+
+            cWaveFormData _wf = _WFTools.LoadWaveFormData(SoundFile, wScale,false);
+
+            if (_wf != null)
+            {
+                _WFData = _wf;
+                return true;
+            }
+            else
+            {
+                _WFData = null;
+                return false;
+            }
+        }
+
+        public bool SaveWaveForm(string SoundFile, bool ReplaceIfExist)
+        {
+            cWaveFormTools _wftool = new cWaveFormTools();
+
+            return _wftool.SaveWaveFormData(SoundFile, _WFData, ReplaceIfExist);
+        }
+
+
+
+
+        public Bitmap Redraw(T.Color WeakColor, T.Color PeakColor, int Width, int Height, T.Color BackColor, bool Smooth, enCrossFade CrossFadeType)
+        {
+            try
+            {
+                Graphics _g;
+                int _pos = 0;
+                float _max, _lw;
+
+                float _vPos;
+
+                // The bitmap is only recreated when the requested size changes.
+                if (_Buffer == null) { _Buffer = new Bitmap(Width, Height); }
+                else
+                {
+                    if ((_Buffer.Width != Width) || (_Buffer.Height != Height))
+                    {
+                        _Buffer = new Bitmap(Width, Height);
+                    }
+                }
+
+
+                _g = Graphics.FromImage(_Buffer);
+
+                if (Smooth) _g.SmoothingMode = SmoothingMode.AntiAlias;
+                else _g.SmoothingMode = SmoothingMode.HighSpeed;
+
+
+                _g.Clear(BackColor);
+
+
+
+                // This is integer division before the float assignment. For example, globalpeak
+                // 12000 and Height 100 give 120 * 2 = 240, so a 12000 sample draws 50 px, which is
+                // half the height. If globalpeak is below Height, the result is 0 and the fallback
+                // below applies. With Height 100 that gives 327 * 2 = 654.
+                _max = _WFData.globalpeak / _Buffer.Height * 2;
+                if (_max < 0.1)
+                {
+                    _max = Int16.MaxValue / _Buffer.Height * 2;
+                }
+
+                // Pixels per sample, for example Width 800 and audiolength 4000 give 0.2. When
+                // audiolength is 0 this is infinity, and the loop runs once.
+                _lw = (float)_Buffer.Width / (float)_WFData.audiolength;
+
+                try
+                {
+                    // The two gradients mirror each other, so PeakColor sits at the top and bottom
+                    // edges and WeakColor meets at the centre line.
+                    RectangleF _recP = new RectangleF(0, 0, 1, _Buffer.Height / 2);
+                    LinearGradientBrush _lbP = new LinearGradientBrush(_recP, PeakColor, WeakColor, LinearGradientMode.Vertical);
+
+                    RectangleF _recW = new RectangleF(0, _Buffer.Height / 2, 1, _Buffer.Height / 2);
+                    LinearGradientBrush _lbW = new LinearGradientBrush(_recW, WeakColor, PeakColor, LinearGradientMode.Vertical);
+
+                    Color _c;
+
+                    // In smooth mode the centre line is translucent (alpha 100).
+                    if (Smooth) _c = Color.FromArgb(100, WeakColor);
+                    else _c = WeakColor;
+
+                    Pen _pen = new Pen(_c);
+
+                    _g.DrawLine(_pen, 0, _Buffer.Height / 2f, _Buffer.Width, _Buffer.Height / 2f);
+
+
+                    // Each bar is exactly one step wide, so neighbouring bars touch.
+                    _vPos = _lw;
+                    for (float _wPos = 0; (_wPos < (_Buffer.Width - 1)); _wPos += _lw)
+                    {
+                        // Dispose during drawing stops the loop and returns null.
+                        if (disposed) return null;
+
+                        // The index advances before use and stays on the last element once the
+                        // array runs out. An empty array throws here, and the inner catch then
+                        // skips the fade markers.
+                        if ((_pos + 1) < _WFData.peakdata.Length) _pos += 1;
+
+                        _recP = new RectangleF(_wPos, (_Buffer.Height / 2f) - ((float)_WFData.peakdata[_pos] / _max), _vPos, (float)(_WFData.peakdata[_pos]) / _max);
+                        _g.FillRectangle(_lbP, _recP);
+
+
+                        _recW = new RectangleF(_wPos, (_Buffer.Height / 2f), _vPos, (float)(_WFData.peakdata[_pos]) / _max);
+                        _g.FillRectangle(_lbW, _recW);
+                    }
+
+                    Point[] p = new Point[4];
+                    Color _c1 = Color.FromArgb(200, WeakColor);
+                    Brush _brush = new SolidBrush(_c1);
+
+
+                    // The markers are triangles Height / 4 px wide, at the left for FadeIn, the
+                    // right for FadeOut, or both. Disabled draws nothing.
+                    switch (CrossFadeType)
+                    {
+                        case enCrossFade.FadeIn:
+                            p[0].X = 0; p[0].Y = _Buffer.Height / 2;
+                            p[1].X = _Buffer.Height / 4; p[1].Y = 0;
+                            p[2].X = _Buffer.Height / 4; p[2].Y = _Buffer.Height;
+                            p[3].X = 0; p[3].Y = _Buffer.Height / 2;
+
+                            _g.FillPolygon(_brush, p);
+
+                            break;
+                        case enCrossFade.FadeOut:
+                            p[0].X = _Buffer.Width - (_Buffer.Height / 4); p[0].Y = 0;
+                            p[1].X = _Buffer.Width - 2; p[1].Y = _Buffer.Height / 2;
+                            p[2].X = _Buffer.Width - (_Buffer.Height / 4); p[2].Y = _Buffer.Height;
+                            p[3].X = _Buffer.Width - (_Buffer.Height / 4); p[3].Y = 0;
+
+                            _g.FillPolygon(_brush, p);
+
+                            break;
+                        case enCrossFade.FadeOutIn:
+                            p[0].X = 0; p[0].Y = _Buffer.Height / 2;
+                            p[1].X = _Buffer.Height / 4; p[1].Y = 0;
+                            p[2].X = _Buffer.Height / 4; p[2].Y = _Buffer.Height;
+                            p[3].X = 0; p[3].Y = _Buffer.Height / 2;
+
+                            _g.FillPolygon(_brush, p);
+
+                            p[0].X = _Buffer.Width - (_Buffer.Height / 4); p[0].Y = 0;
+                            p[1].X = _Buffer.Width - 2; p[1].Y = _Buffer.Height / 2;
+                            p[2].X = _Buffer.Width - (_Buffer.Height / 4); p[2].Y = _Buffer.Height;
+                            p[3].X = _Buffer.Width - (_Buffer.Height / 4); p[3].Y = 0;
+
+                            _g.FillPolygon(_brush, p);
+                            break;
+                    }
+                }
+                catch (Exception)
+                { } // END TRYCATCH
+
+                // Errors in the inner block still leave a partly drawn buffer that is returned.
+                _g.Dispose();
+
+
+
+
+
+
+                return _Buffer;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        public enum enCrossFade
+        {
+            FadeOut = 0,
+            FadeIn = 1,
+            FadeOutIn = 2,
+            Disabled = 3
+        }
+
+
+        public enum enCrossFadeSpeed
+        {
+            Fast = 0,
+            Normal = 1,
+            Slow = 2
+        }
+
+
+
+
+        /// <summary>
+        /// Only sets the flag that makes a running Redraw return null. Repeated calls do nothing.
+        /// </summary>
+        public void Dispose() // Implementing IDisposable
+        {
+            try
+            {
+                if (!this.disposed)
+                {
+                    this.disposed = true;
+                }
+            }
+            catch
+            { }
+        }
+        
+    }
+}

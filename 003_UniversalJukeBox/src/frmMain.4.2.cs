@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Universal_JukeBox
+{
+    public partial class frmMain
+    {
+        /// <summary>
+        /// Only stations the user ticked in the dialog are written. Checked[i] lines up with
+        /// RadioStations[i].
+        /// </summary>
+        private void exportRadioStationsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            frmRadioImportExport frmRIE = new frmRadioImportExport();
+            frmRIE.Text = "Export Radio Stations";
+            frmRIE.cmdOK.Text = "Export";
+            frmRIE.RadioStations = _RadioStations;
+            frmRIE.ShowDialog(this);
+            if (frmRIE.DialogResult == DialogResult.OK)
+            {
+                List<cRadioStation> R = new List<cRadioStation>();
+                for (int i = 0; i < frmRIE.Checked.Length; i++)
+                {
+                    if (frmRIE.Checked[i])
+                    {
+                        R.Add(frmRIE.RadioStations[i]);
+                    }
+                }
+
+                saveFileDialog1.OverwritePrompt = true;
+                saveFileDialog1.Filter = "Radio Stations|*.ujr";
+                saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                DialogResult DR = saveFileDialog1.ShowDialog();
+                // If the save dialog is cancelled, the method returns early, so frmRIE is not
+                // disposed on this path.
+                if (DR != DialogResult.OK)
+                {
+                    return;
+                }
+
+                cRadioHelper.SaveRadioStations(R, saveFileDialog1.FileName);
+            }
+            frmRIE.Dispose();
+        }
+    }
+}
