@@ -35,8 +35,8 @@ namespace Universal_JukeBox
             get
             {
                 // Major version 6 covers Vista and also Windows 7, 8 and 8.1, so this is true on
-                // all of them.
-                return Environment.OSVersion.Version.Major == 6;
+                // all of them, and false off Windows.
+                return Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major == 6;
             }
         }
     }

@@ -7,9 +7,7 @@ using System.IO;
 using System.Management;
 using System.Windows.Forms;
 using FMOD;
-using LcdMeter;
 using Microsoft.Win32;
-using TagLib;
 using vbAccelerator.Components.HotKey;
 
 namespace Universal_JukeBox

@@ -923,7 +923,7 @@ namespace Universal_JukeBox
                 ARR = new String[] { new FileInfo(Path).Name };
                 strInfo = "";
                 cFileSystem FS = new cFileSystem(false);
-                cFolderDB FODB = FS.GetDBFolder( new FileInfo(Path).DirectoryName, Con);
+                cFolder FODB = FS.GetDBFolder( new FileInfo(Path).DirectoryName, Con);
                 // Indexing [0] throws when the file is not in the database. The catch below then
                 // skips all track info and LCD text but still reports the load as successful.
                 cFile File = FODB.GetDBFiles(ARR, "FileName", false, Con)[0];
@@ -1028,14 +1028,14 @@ namespace Universal_JukeBox
         private void UpdateSpectrum()
         {
             if (Settings.EnableSpectrum)
-                FMODDisplay.DrawVisualization(ref system, ref picSpectrum, ref Visualization);
+                FMODDisplay.DrawVisualization(ref system, ref picSpectrum, ref Visualization, true);
             else
                 FMODDisplay.ClearSpectrum(ref picSpectrum);
 
             if (Settings.EnableVuMeters)
-                FMODDisplay.DrawVUMeters(ref system, ref picVuL, ref picVuR);
+                FMODDisplay.DrawVUMeters(ref system, ref picVuL, ref picVuR, false, false, false);
             else
-                FMODDisplay.ClearVu(ref picVuL, ref picVuR);
+                FMODDisplay.ClearVu(ref picVuL, ref picVuR, false);
 
             UpdateSpectrumTray();
         }
@@ -1094,10 +1094,10 @@ namespace Universal_JukeBox
                     FMODDisplay.DrawVisualization(ref system, ref _PicTray, ref V, false);
                     g.DrawImage(_PicTray.Image, 0, 0);
                 }
-                else if (Settings.TrayVisType == cSettings.TrayVisTypes.tvTwinVU)
+                else if (Settings.TrayVisType == cSettings.TrayVisTypes.tvVUMeters)
                 {
 
-                    FMODDisplay.DrawVUMeters(ref system, ref _PicTrayL, ref _PicTrayR, false, true);
+                    FMODDisplay.DrawVUMeters(ref system, ref _PicTrayL, ref _PicTrayR, false, true, true);
                     g.DrawImage(_PicTrayL.Image, 0, 0);
                     g.DrawImage(_PicTrayR.Image, 8, 0);
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using CALVOBEXImageUtilities;
 
 namespace Universal_JukeBox
 {

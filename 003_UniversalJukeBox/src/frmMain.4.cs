@@ -6,8 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using vbAccelerator.Components.HotKey;
-using vbAccelerator.Components.Shell;
-using vbAccelerator.Components.ImageList;
 using System.Drawing.Drawing2D;
 using System.Data.OleDb;
 using System.Collections;
@@ -224,7 +222,7 @@ namespace Universal_JukeBox
 				FileSystem.NewFile += FS_NewFile;
 
 
-				if (SM == cFileSystem.ScanModes.Refresh) {
+				if (SM != cFileSystem.ScanModes.smComplete) {
 					if (ClearPlaylists) {
 						FileSystem.ClearPlaylists(Con);
 					}
@@ -383,6 +381,16 @@ namespace Universal_JukeBox
 				lstSystemFolders.Items.Add(lvFolders);
 			}
 			lstSystemFolders.EndUpdate();
+		}
+
+		/// <summary>
+		/// Selects the given folder in the folder list, which loads its files.
+		/// </summary>
+		private void _SelectFolderItem(ListViewItem Item)
+		{
+			lstSystemFolders.SelectedItems.Clear();
+			Item.Selected = true;
+			Item.EnsureVisible();
 		}
 
 		/// <summary>

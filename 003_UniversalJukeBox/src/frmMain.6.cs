@@ -9,15 +9,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using Microsoft.VisualBasic;
-using LCD;
-using vbAccelerator.Components.Win32;
-using vbAccelerator.Components.DeviceManager;
-using vbAccelerator.Components.ImageList;
-using ID3;
-using Comm;
 using vbAccelerator.Components.HotKey;
 using System.Collections;
-using Universal_JukeBox.Themes.DefaultTheme;
 namespace Universal_JukeBox
 {
     public partial class frmMain : HotKeyForm

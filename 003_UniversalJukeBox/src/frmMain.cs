@@ -16,7 +16,6 @@ namespace Universal_JukeBox
         /// </summary>
         private const int m_FileCopy_BufferSize = 524288;
         
-        System.ComponentModel.IContainer components;
         private ListView lstPlayLists;
         private ListView lstSystemFolders;
         private ListView lstFiles;
