@@ -1,5 +1,5 @@
 using System;
-using System.Threading;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Universal_JukeBox
@@ -7,21 +7,25 @@ namespace Universal_JukeBox
     static class Program
     {
         /// <summary>
-        /// Starts the jukebox. A second start ends at once while another one runs, when the saved
-        /// settings allow one instance only.
+        /// Starts the jukebox. While another one runs it holds the lock on the instance file, and a
+        /// second start ends at once when the saved settings allow one instance only.
         /// </summary>
         [STAThread]
         static void Main()
         {
-            bool FirstInstance;
-            using (Mutex Instance = new Mutex(true, "Universal_JukeBox", out FirstInstance))
+            Application.EnableVisualStyles();
+            frmMain frm = new frmMain();
+            FileStream Instance = new FileStream(Path.Combine(Path.GetTempPath(), "Universal_JukeBox.lock"), FileMode.OpenOrCreate);
+            try
             {
-                Application.EnableVisualStyles();
-                frmMain frm = new frmMain();
-                if (!FirstInstance && frm.Settings.AllowOneInstanceOnly)
-                    return;
-                Application.Run(frm);
+                Instance.Lock(0, 1);
             }
+            catch (IOException)
+            {
+                if (frm.Settings.AllowOneInstanceOnly)
+                    return;
+            }
+            Application.Run(frm);
         }
     }
 }
