@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
 using System.Drawing;
 using T = System.Drawing;
 using System.Drawing.Drawing2D;
@@ -58,6 +61,132 @@ namespace Universal_JukeBox
             cWaveFormTools _wftool = new cWaveFormTools();
 
             return _wftool.SaveWaveFormData(SoundFile, _WFData, ReplaceIfExist);
+        }
+
+        /// <summary>
+        /// Decodes SoundFile through an FMOD system of its own and keeps wScale steps per second of
+        /// audio in _WFData: peakdata holds the highest and weakdata the mean level (over all
+        /// channels) of each step, globalpeak the highest of all and audiolength the number of
+        /// steps. File name, size and write time are kept so that a saved ".uwf" matches the track
+        /// in cWaveFormTools.LoadWaveFormData. ReadingAudioData reports the percentage read.
+        /// Returns the bitmap drawn by Redraw, or null when the file cannot be decoded.
+        /// </summary>
+        public Bitmap DisplayWaveForm(int Width, int Height, string SoundFile, T.Color BackColor, T.Color WaveColorA, T.Color WaveColorB, bool Smooth, double wScale, enCrossFade CrossFadeType)
+        {
+            FMOD.System _system = null;
+            FMOD.Sound _sound = null;
+            IntPtr _buffer = IntPtr.Zero;
+
+            try
+            {
+                if (FMOD.Factory.System_Create(ref _system) != FMOD.RESULT.OK) return null;
+                if (_system.init(1, FMOD.INITFLAG.NORMAL, IntPtr.Zero) != FMOD.RESULT.OK) return null;
+                if (_system.createSound(SoundFile, FMOD.MODE._2D | FMOD.MODE.SOFTWARE | FMOD.MODE.CREATESTREAM | FMOD.MODE.OPENONLY, ref _sound) != FMOD.RESULT.OK) return null;
+
+                // The data is read as 16-bit PCM, the channels interleaved.
+                FMOD.SOUND_TYPE _type = 0;
+                FMOD.SOUND_FORMAT _format = FMOD.SOUND_FORMAT.NONE;
+                int _channels = 0, _bits = 0;
+                _sound.getFormat(ref _type, ref _format, ref _channels, ref _bits);
+
+                uint _lengthPCM = 0, _lengthMS = 0;
+                _sound.getLength(ref _lengthPCM, FMOD.TIMEUNIT.PCM);
+                _sound.getLength(ref _lengthMS, FMOD.TIMEUNIT.MS);
+
+                // Samples (all channels) in one step. Example: 44100 Hz stereo at wScale 1 gives
+                // 88200, one step per second.
+                double _stepLength = ((_lengthPCM * 1000d) / (_lengthMS * wScale)) * _channels;
+                double _nextStep = _stepLength;
+
+                uint _bufferSize = (uint)(_channels * 2 * 4096);
+                _buffer = Marshal.AllocHGlobal((int)_bufferSize);
+                short[] _samples = new short[_bufferSize / 2];
+
+                List<short> _peaks = new List<short>();
+                List<short> _weaks = new List<short>();
+                int _peak = 0, _globalPeak = 0, _progress = -1;
+                long _sum = 0, _inStep = 0, _total = 0;
+                uint _read;
+                FMOD.RESULT _result;
+
+                do
+                {
+                    // Dispose while reading stops it, as it stops Redraw.
+                    if (disposed) return null;
+
+                    _read = 0;
+                    _result = _sound.readData(_buffer, _bufferSize, ref _read);
+                    Marshal.Copy(_buffer, _samples, 0, (int)(_read / 2));
+
+                    for (int i = 0; i < _read / 2; i++)
+                    {
+                        int _level = Math.Abs((int)_samples[i]);
+                        if (_level > _peak) _peak = _level;
+                        _sum += _level;
+                        _inStep++;
+                        _total++;
+
+                        if (_total >= _nextStep)
+                        {
+                            _peaks.Add((short)Math.Min(_peak, Int16.MaxValue));
+                            _weaks.Add((short)(_sum / _inStep));
+                            if (_peak > _globalPeak) _globalPeak = _peak;
+                            _peak = 0;
+                            _sum = 0;
+                            _inStep = 0;
+                            _nextStep += _stepLength;
+                        }
+                    }
+
+                    if ((ReadingAudioData != null) && (_lengthPCM > 0))
+                    {
+                        int _percent = (int)((_total / _channels) * 100 / _lengthPCM);
+                        if (_percent != _progress)
+                        {
+                            _progress = _percent;
+                            ReadingAudioData(_progress);
+                        }
+                    }
+                }
+                while ((_result == FMOD.RESULT.OK) && (_read > 0));
+
+                // The last, shorter step.
+                if (_inStep > 0)
+                {
+                    _peaks.Add((short)Math.Min(_peak, Int16.MaxValue));
+                    _weaks.Add((short)(_sum / _inStep));
+                    if (_peak > _globalPeak) _globalPeak = _peak;
+                }
+
+                FileInfo _fileinfo = new FileInfo(SoundFile);
+
+                // LoadWaveForm leaves _WFData null on a miss, so a new one is made.
+                _WFData = new cWaveFormData();
+                _WFData.filemodfied = _fileinfo.LastWriteTime;
+                _WFData.filename = _fileinfo.Name;
+                _WFData.filesize = _fileinfo.Length;
+                _WFData.wScale = wScale;
+                _WFData.audiolength = _peaks.Count;
+                _WFData.globalpeak = (short)Math.Min(_globalPeak, Int16.MaxValue);
+                _WFData.peakdata = _peaks.ToArray();
+                _WFData.weakdata = _weaks.ToArray();
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+            finally
+            {
+                if (_buffer != IntPtr.Zero) Marshal.FreeHGlobal(_buffer);
+                if (_sound != null) _sound.release();
+                if (_system != null)
+                {
+                    _system.close();
+                    _system.release();
+                }
+            }
+
+            return Redraw(WaveColorA, WaveColorB, Width, Height, BackColor, Smooth, CrossFadeType);
         }
 
 
