@@ -82,7 +82,7 @@ namespace Universal_JukeBox
         private String m_DatabasePathOldVista = "";
         private String m_SettingsPath = "";
         private String m_RadioStationsPath = "";
-        private String m_ColorSchemesPath = "";
+        internal String m_ColorSchemesPath = "";
         private String m_ColorSchemesPathOrg = "";
 
         #endregion
