@@ -10,4 +10,6 @@ mkdir -p "$data/Data"
 [ -f "$data/Data/FileSystem_Org.dat" ] || sqlite3 "$data/Data/FileSystem_Org.dat" < "$here/003_UniversalJukeBox/Data/FileSystem_Org.sql"
 [ -f "$data/colorschemes_org.clr" ] || cp "$here/003_UniversalJukeBox/Data/colorschemes_org.clr" "$data/"
 cd "$here/003_UniversalJukeBox/bin/Debug/net48"
+# Mono's GDI+ and SoundPlayer take the program's Windows paths (skins\..., sounds\...) as plain names.
+for f in skins/default/*.jpg sounds/*.wav; do ln -sf "$f" "${f//\//\\}"; done
 PATH="$here/stubs/bin:$PATH" MONO_IOMAP=all exec mono UniversalJukeBox.exe "$@"

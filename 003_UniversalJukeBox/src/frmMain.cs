@@ -181,7 +181,7 @@ namespace Universal_JukeBox
         /// <summary>
         /// This list is public and created empty, so other classes can read or fill it.
         /// </summary>
-        public List<cColorScheme> ColorSchemes = new List<cColorScheme>();
+        public List<cColorScheme> ColorSchemes = new List<cColorScheme>(new cColorScheme[] { new cColorScheme() });
         private ToolStripSeparator toolStripMenuItem5;
         private Timer tmrAutoFadeIn;
         private ToolStripMenuItem mnuCrossFader;
