@@ -12,4 +12,4 @@ mkdir -p "$data/Data"
 cd "$here/003_UniversalJukeBox/bin/Debug/net48"
 # Mono's GDI+ and SoundPlayer take the program's Windows paths (skins\..., sounds\...) as plain names.
 for f in skins/default/*.jpg sounds/*.wav; do ln -sf "$f" "${f//\//\\}"; done
-PATH="$here/stubs/bin:$PATH" MONO_IOMAP=all exec mono UniversalJukeBox.exe "$@"
+PATH="$PWD:$PATH" MONO_IOMAP=all exec mono UniversalJukeBox.exe "$@"
