@@ -1,0 +1,208 @@
+extern alias JB;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using JB::System.Data.OleDb;
+using Universal_JukeBox;
+using Xunit;
+
+namespace JukeBox.Tests
+{
+    public class DatabaseTests : IDisposable
+    {
+        string m_Dir;
+        OleDbConnection m_Con;
+        cFileSystem m_FS = new cFileSystem();
+
+        public DatabaseTests()
+        {
+            m_Dir = Path.Combine(Path.GetTempPath(), "jbdb_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_Dir);
+        }
+
+        public void Dispose()
+        {
+            if (m_Con != null)
+                m_Con.Close();
+            Directory.Delete(m_Dir, true);
+        }
+
+        static string RepoFile(string relPath)
+        {
+            DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(d.FullName, relPath)))
+                d = d.Parent;
+            return Path.Combine(d.FullName, relPath);
+        }
+
+        /// <summary>An open connection to a new database made from the given statements.</summary>
+        OleDbConnection Open(string script)
+        {
+            string db = Path.Combine(m_Dir, "FileSystem_Org.dat");
+            File.WriteAllBytes(db, new byte[0]);
+            m_Con = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + db + "';");
+            m_Con.Open();
+            string sql = string.Join("\n", script.Split('\n').Where(l => !l.TrimStart().StartsWith("--")).ToArray());
+            foreach (string stmt in sql.Split(';'))
+            {
+                if (stmt.Trim().Length > 0)
+                    new OleDbCommand(stmt, m_Con).ExecuteNonQuery();
+            }
+            return m_Con;
+        }
+
+        OleDbConnection OpenShipped()
+        {
+            return Open(File.ReadAllText(RepoFile(Path.Combine("003_UniversalJukeBox", "Data", "FileSystem_Org.sql"))));
+        }
+
+        static cFile Track(string name, string title, string genre)
+        {
+            cFile f = new cFile();
+            f.FileName = name;
+            f.Modified = new DateTime(2020, 1, 2, 3, 4, 5);
+            f.Attributes.Title = title;
+            f.Attributes.Genre = genre;
+            f.Attributes.DataSize = 1000;
+            return f;
+        }
+
+        /// <summary>Folders "Music/Rock" (two rock tracks, one live) and "Music/Jazz" (one jazz track).</summary>
+        string[] AddLibrary(OleDbConnection con)
+        {
+            string rock = Path.Combine(m_Dir, "Music", "Rock");
+            string jazz = Path.Combine(m_Dir, "Music", "Jazz");
+            m_FS.AddDBFolder(new List<cFile> { Track("stone.mp3", "Stone Song", "Rock"), Track("alive.mp3", "Live at Home", "Rock") }, rock, con);
+            m_FS.AddDBFolder(new List<cFile> { Track("blue.mp3", "Blue Note", "Jazz") }, jazz, con);
+            return new[] { rock, jazz };
+        }
+
+        [Fact]
+        public void ScanAddsFolderAndFileRowsForMatchingFilesOnce()
+        {
+            OleDbConnection con = OpenShipped();
+            string album = Path.Combine(m_Dir, "scan", "Album");
+            Directory.CreateDirectory(album);
+            File.WriteAllBytes(Path.Combine(album, "one.mp3"), new byte[100]);
+            File.WriteAllBytes(Path.Combine(album, "two.WAV"), new byte[200]);
+            File.WriteAllText(Path.Combine(album, "notes.txt"), "x");
+
+            Assert.True(m_FS.ScanPath(Path.Combine(m_Dir, "scan"), "*.mp3;*.wav", true, con, cFileSystem.ScanModes.smComplete));
+            // A differential rescan skips the unchanged files.
+            m_FS.ScanPath(Path.Combine(m_Dir, "scan"), "*.mp3;*.wav", true, con, cFileSystem.ScanModes.smFilesDifferential);
+
+            List<cFolder> folders = m_FS.GetDBFolders("", false, con);
+            cFolder folder = Assert.Single(folders);
+            Assert.Equal(album, folder.FolderPath);
+            Assert.Equal("Album", folder.FolderName);
+            Assert.Equal(2, folder.NumberOfFiles);
+            Assert.Equal(300m, folder.Size);
+            List<cFile> files = folder.GetDBFiles("", false, con);
+            Assert.Equal(new[] { "one.mp3", "two.WAV" }, files.Select(f => f.FileName).ToArray());
+            Assert.Equal("one", files[0].Attributes.Title);
+        }
+
+        [Fact]
+        public void AddPlaylistRenamesAClashingName()
+        {
+            OleDbConnection con = OpenShipped();
+            int first = m_FS.AddPlaylist("Mix", true, con);
+            int second = m_FS.AddPlaylist("Mix", true, con);
+            int third = m_FS.AddPlaylist("Mix", true, con);
+            Assert.Equal(new[] { 3, 4, 5 }, new[] { first, second, third });
+            Assert.Equal("Mix (1)", m_FS.GetPlaylist(second, con).PlaylistName);
+            Assert.Equal("Mix (2)", m_FS.GetPlaylist(third, con).PlaylistName);
+        }
+
+        [Fact]
+        public void PlaylistTracksComeBackInSortIDOrder()
+        {
+            OleDbConnection con = OpenShipped();
+            string[] folders = AddLibrary(con);
+            int pl = m_FS.AddPlaylist("Mine", con);
+            m_FS.AddTrackToPlayList(pl, "stone.mp3", folders[0], -1, con);
+            m_FS.AddTrackToPlayList(pl, "blue.mp3", folders[1], -1, con);
+            m_FS.AddTrackToPlayList(pl, "alive.mp3", folders[0], -1, con);
+            cFolder reader = new cFolder();
+            List<cFile> files = reader.GetDBPlaylistFiles(pl, "", con);
+            Assert.Equal(new[] { "stone.mp3", "blue.mp3", "alive.mp3" }, files.Select(f => f.FileName).ToArray());
+            Assert.Equal(folders[1], files[1].FolderPath);
+
+            // Moving the first entry to the end, as dragging it in the list does.
+            m_FS.SetPlaylistTrackSortID(files[0].ID, 3, con);
+            files = reader.GetDBPlaylistFiles(pl, "", con);
+            Assert.Equal(new[] { "blue.mp3", "alive.mp3", "stone.mp3" }, files.Select(f => f.FileName).ToArray());
+            Assert.Equal(3, m_FS.GetPlaylist(pl, con).FilesCount);
+        }
+
+        [Fact]
+        public void PlaylistListHasDefaultAndPartyModeFirstThenNames()
+        {
+            OleDbConnection con = OpenShipped();
+            m_FS.AddPlaylist("Zebra", con);
+            m_FS.AddPlaylist("Apple", con);
+            foreach (bool fast in new[] { false, true })
+                Assert.Equal(new[] { 1, 2, 4, 3 }, m_FS.GetPlaylists(con, fast).Select(p => p.PlaylistID).ToArray());
+        }
+
+        [Fact]
+        public void FilterWordsFindRequireAndExclude()
+        {
+            OleDbConnection con = OpenShipped();
+            AddLibrary(con);
+            Func<string, string[]> names = filter => m_FS.GetDBFilesWithFilter(filter, "", true, con).Select(f => f.FileName).ToArray();
+            Assert.Equal(new[] { "alive.mp3", "blue.mp3", "stone.mp3" }, names("rock, jazz"));
+            Assert.Equal(new[] { "blue.mp3", "stone.mp3" }, names("rock,blue,-live"));
+            Assert.Equal(new[] { "alive.mp3" }, names("+rock,+home"));
+            // Without wildcards a word must match a whole value.
+            Assert.Empty(m_FS.GetDBFilesWithFilter("roc", "", false, con));
+        }
+
+        [Fact]
+        public void RandomTrackHonoursGenresAndExcludedWords()
+        {
+            OleDbConnection con = OpenShipped();
+            string[] folders = AddLibrary(con);
+            cFile file = null;
+            for (int i = 0; i < 20; i++)
+            {
+                Assert.True(m_FS.GetRandomTrack(new[] { "Rock" }, "", ref file, new[] { "%alive%" }, con));
+                Assert.Equal("stone.mp3", file.FileName);
+                Assert.Equal(folders[0], file.FolderPath);
+            }
+            // The excluded path is not picked again while another track is left.
+            for (int i = 0; i < 20; i++)
+            {
+                m_FS.GetRandomTrack(null, Path.Combine(folders[0], "stone.mp3"), ref file, new[] { "%jazz%" }, con);
+                Assert.Equal("alive.mp3", file.FileName);
+            }
+            Assert.False(m_FS.GetRandomTrack(new[] { "Pop" }, "", ref file, null, con));
+            Assert.Null(file);
+        }
+
+        [Fact]
+        public void VersionZeroDatabaseIsUpgraded()
+        {
+            OleDbConnection con = Open(@"
+                CREATE TABLE TAB_FOLDERS (ID INTEGER PRIMARY KEY, FolderPath VARCHAR(255), FolderSize CURRENCY, NumberOfFiles INTEGER, FolderName VARCHAR(255));
+                CREATE TABLE TAB_FILES (FolderID INTEGER, FileName VARCHAR(255), attArtist VARCHAR(255), attAuthor VARCHAR(255), attTitle VARCHAR(255),
+                    attDescription MEMO, attYear INTEGER, attGenre VARCHAR(255), attAbout MEMO, attWidth INTEGER, attHeight INTEGER, attIsVideo YESNO,
+                    attIsStreaming YESNO, attDataSize INTEGER, attDuration DOUBLE, attIsLocal YESNO, attFileType VARCHAR(50), attMode VARCHAR(50),
+                    attBitRate VARCHAR(50), attFrequency VARCHAR(50), attFormattedDuration VARCHAR(50), attLayer VARCHAR(50), attAlbum VARCHAR(255));
+                INSERT INTO TAB_FOLDERS VALUES (1, '/m', 10, 1, 'm');
+                INSERT INTO TAB_FILES VALUES (1, 'old.mp3', '', '', 'Old', '', 0, '', '', 0, 0, 0, 0, 10, 0, 1, '.mp3', '', '', '', '', '', '')");
+            Assert.Equal(0, cDBMaintenance.GetVersion(ref con));
+            Assert.True(cDBMaintenance.NeedsUpgrade(ref con));
+
+            DateTime before = DateTime.Now.AddSeconds(-2);
+            Assert.Null(cDBMaintenance.UpgradeDatabase(ref con));
+
+            Assert.Equal(2, cDBMaintenance.GetVersion(ref con));
+            Assert.False(cDBMaintenance.NeedsUpgrade(ref con));
+            cFile file = Assert.Single(m_FS.GetDBFolder(1, con).GetDBFiles("", false, con));
+            Assert.Equal(1, file.Attributes.TrackNumber);
+            Assert.InRange(file.Modified, before, DateTime.Now);
+        }
+    }
+}
