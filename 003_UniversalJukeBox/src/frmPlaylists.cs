@@ -24,8 +24,9 @@ namespace Universal_JukeBox
                 this.txtPlaylistName.Focus();
                 return;
             }
+            // A name that exists already gets " (1)", " (2)"... as AddPlaylist does for dropped files.
             cFileSystem fs = new cFileSystem();
-            NewPlaylistID = fs.AddPlaylist(name, ((frmMain)this.Owner).Con);
+            NewPlaylistID = fs.AddPlaylist(name, true, ((frmMain)this.Owner).Con);
             // AddPlaylist has already shown the error when it returns -1.
             if (NewPlaylistID != -1)
             {

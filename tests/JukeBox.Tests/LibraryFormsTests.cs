@@ -1,0 +1,169 @@
+extern alias JB;
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using JB::System.Data.OleDb;
+using Universal_JukeBox;
+using Xunit;
+
+namespace JukeBox.Tests
+{
+    public class LibraryFormsTests : IDisposable
+    {
+        readonly string m_Dir = Path.Combine(Path.GetTempPath(), "LibraryFormsTests_" + Guid.NewGuid().ToString("N"));
+
+        public LibraryFormsTests()
+        {
+            Directory.CreateDirectory(m_Dir);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(m_Dir, true); } catch { }
+        }
+
+        static T Find<T>(Form frm, string name) where T : Control
+        {
+            return (T)frm.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>A new library database made from the program's schema script.</summary>
+        OleDbConnection NewDatabase()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "003_UniversalJukeBox/Data/FileSystem_Org.sql")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            string sql = string.Join("\n", File.ReadAllLines(Path.Combine(dir, "003_UniversalJukeBox/Data/FileSystem_Org.sql"))
+                .Where(l => !l.TrimStart().StartsWith("--")));
+            File.WriteAllBytes(Path.Combine(m_Dir, "FileSystem.dat"), new byte[0]);
+            OleDbConnection con = new OleDbConnection("Data Source=" + Path.Combine(m_Dir, "FileSystem.dat"));
+            con.Open();
+            foreach (string st in sql.Split(';'))
+                if (st.Trim().Length > 0)
+                    new OleDbCommand(st, con).ExecuteNonQuery();
+            return con;
+        }
+
+        static string[] PlaylistNames(OleDbConnection con)
+        {
+            return new cFileSystem().GetPlaylists(con, true).Select(p => p.PlaylistName).ToArray();
+        }
+
+        /// <summary>Types a name in frmPlaylists (owned by frmMain, as its callers show it) and presses OK.</summary>
+        static frmPlaylists NewPlaylist(frmMain main, string name)
+        {
+            frmPlaylists frm = new frmPlaylists();
+            frm.Owner = main;
+            frm.Show();
+            Find<TextBox>(frm, "txtPlaylistName").Text = name;
+            Find<Button>(frm, "cmdOK").PerformClick();
+            frm.Close();
+            return frm;
+        }
+
+        [Fact]
+        public void NewPlaylistIsCreatedOnlyForANameAndAnExistingNameIsNumbered()
+        {
+            OleDbConnection con = NewDatabase();
+            frmMain main = new frmMain();
+            main.Con = con;
+
+            frmPlaylists frm = NewPlaylist(main, "  ");
+            Assert.Equal(-1, frm.NewPlaylistID);
+            Assert.NotEqual(DialogResult.OK, frm.DialogResult);
+
+            frm = NewPlaylist(main, "Rock");
+            Assert.Equal(DialogResult.OK, frm.DialogResult);
+            Assert.Equal(3, frm.NewPlaylistID);
+
+            frm = NewPlaylist(main, "rock");
+            Assert.Equal(DialogResult.OK, frm.DialogResult);
+            Assert.Equal(4, frm.NewPlaylistID);
+            Assert.Equal(new[] { "[Default]", "[Party Mode]", "Rock", "rock (1)" }, PlaylistNames(con));
+            con.Close();
+        }
+
+        [Fact]
+        public void FoldersAreWrittenBackAsParallelListsOnScan()
+        {
+            cSettings settings = new cSettings();
+            settings.ScanPaths = new ArrayList { "/music/a", "/music/b", "/music/c" };
+            settings.ScanPathsEnabled = new ArrayList { true, false, true };
+            settings.ScanExtensions = new ArrayList { ".mp3" };
+            frmFolders frm = new frmFolders();
+            frm.Settings = settings;
+            frm.Show();
+
+            CheckedListBox lst = Find<CheckedListBox>(frm, "lstFolders");
+            Assert.Equal(new[] { true, false, true }, Enumerable.Range(0, 3).Select(lst.GetItemChecked).ToArray());
+            lst.SelectedIndex = 0;
+            Find<Button>(frm, "cmdRemove").PerformClick();
+            lst.SetItemChecked(0, true);
+            Find<TextBox>(frm, "txtExtensions").Text = " .wav; ;.mp3";
+            Find<Button>(frm, "cmdScan").PerformClick();
+            frm.Close();
+
+            Assert.True(frm.DoScan);
+            Assert.Equal(new object[] { "/music/b", "/music/c" }, settings.ScanPaths.ToArray());
+            Assert.Equal(new object[] { true, true }, settings.ScanPathsEnabled.ToArray());
+            Assert.Equal(new object[] { ".wav", ".mp3" }, settings.ScanExtensions.ToArray());
+        }
+
+        [Fact]
+        public void ScanMethodGivesTheChosenModeAndClearPlaylists()
+        {
+            frmScanMethod frm = new frmScanMethod();
+            frm.Show();
+            Find<RadioButton>(frm, "rbFolders").Checked = true;
+            Find<CheckBox>(frm, "chkClearPlaylists").Checked = true;
+            Find<Button>(frm, "cmdOK").PerformClick();
+            frm.Close();
+            Assert.Equal(cFileSystem.ScanModes.smFoldersDifferential, frm.ScanMode);
+            Assert.True(frm.ClearPlaylists);
+        }
+
+        [Fact]
+        public void CopyPlayingFileCopiesIntoTheCopyToFolderAndKeepsAnExistingFile()
+        {
+            string src = Path.Combine(m_Dir, "src");
+            string dst = Path.Combine(m_Dir, "dst");
+            Directory.CreateDirectory(src);
+            Directory.CreateDirectory(dst);
+            File.WriteAllBytes(Path.Combine(src, "a.wav"), new byte[1000]);
+            File.WriteAllBytes(Path.Combine(src, "empty.wav"), new byte[0]);
+            File.WriteAllText(Path.Combine(dst, "b.wav"), "old");
+            File.WriteAllText(Path.Combine(src, "b.wav"), "new");
+            frmMain main = new frmMain();
+            main.Settings.CopyToFolder = dst;
+
+            foreach (string f in new[] { "a.wav", "empty.wav", "b.wav" })
+            {
+                main.Settings.LastFilePath = Path.Combine(src, f);
+                main.CopyPlayingFile();
+            }
+
+            Assert.Equal(1000, new FileInfo(Path.Combine(dst, "a.wav")).Length);
+            Assert.True(File.Exists(Path.Combine(dst, "empty.wav")));
+            Assert.Equal("old", File.ReadAllText(Path.Combine(dst, "b.wav")));
+            Assert.Empty(main.OwnedForms);
+        }
+
+        [Fact]
+        public void CopyProgressKeepsTheEmptyFilesPercentageInRangeAndCancelAborts()
+        {
+            frmCopyFile frm = new frmCopyFile();
+            frm.Show();
+            // CopyFileTo's percentage for an empty file is 0/0, cast to int.
+            double nan = 0 / (0 / 100.0);
+            frm.ProgressBar1((int)nan, 100);
+            frm.ProgressBar2(250, 100);
+            Assert.Equal(100, Find<ProgressBar>(frm, "progressBar2").Value);
+            Assert.False(frm.Aborted);
+            Find<Button>(frm, "cmdCancel").PerformClick();
+            Assert.True(frm.Aborted);
+            frm.Close();
+        }
+    }
+}
