@@ -921,7 +921,7 @@ namespace Universal_JukeBox
 
                 for (int i = StartIndex; i < lstFiles.Items.Count; i++)
                 {
-                    if (lstFiles.Items[i].SubItems[1].Text.ToLower().IndexOf(SearchFor.ToLower()) > -1)
+                    if (lstFiles.Items[i].SubItems[2].Text.ToLower().IndexOf(SearchFor.ToLower()) > -1)
                     {
                         lstFiles.SelectedItems.Clear();
                         lstFiles.Items[i].Selected = true;
