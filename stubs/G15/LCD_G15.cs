@@ -1,7 +1,8 @@
 // Stand-in for the Logitech G15 keyboard LCD (a 160x43 monochrome display with four soft buttons
 // below it, reached through Logitech's LCD library). The device here is a small window of the
 // program's own: it shows each frame sent to it and has four buttons that are held down with the
-// mouse.
+// left mouse button; a right click keeps a button down until the next right click, so two can be
+// held at once as on the keyboard.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -60,8 +61,18 @@ namespace Universal_JukeBox
                 Button B = new Button();
                 B.Bounds = new Rectangle(8 + i * LCD_WIDTH * ZOOM / 4 + 8, LCD_HEIGHT * ZOOM + 16, LCD_WIDTH * ZOOM / 4 - 16, 24);
                 B.Tag = 1 << i;
-                B.MouseDown += delegate (object sender, MouseEventArgs e) { m_Buttons |= (int)((Button)sender).Tag; };
-                B.MouseUp += delegate (object sender, MouseEventArgs e) { m_Buttons &= ~(int)((Button)sender).Tag; };
+                B.MouseDown += delegate (object sender, MouseEventArgs e)
+                {
+                    if (e.Button == MouseButtons.Right)
+                        m_Buttons ^= (int)((Button)sender).Tag;
+                    else
+                        m_Buttons |= (int)((Button)sender).Tag;
+                };
+                B.MouseUp += delegate (object sender, MouseEventArgs e)
+                {
+                    if (e.Button == MouseButtons.Left)
+                        m_Buttons &= ~(int)((Button)sender).Tag;
+                };
                 m_Window.Controls.Add(B);
             }
 
