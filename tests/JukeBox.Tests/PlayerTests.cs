@@ -1,0 +1,172 @@
+extern alias JB;
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using JB::System.Data.OleDb;
+using Universal_JukeBox;
+using Xunit;
+
+namespace JukeBox.Tests
+{
+    /// <summary>
+    /// Playback through frmMain's own player code: a frmMain whose database is a temp copy of the
+    /// schema, a scanned temp folder of generated WAVs, and the FMOD stand-in as its sound system.
+    /// </summary>
+    [CollectionDefinition("Player", DisableParallelization = true)]
+    public class PlayerCollection { }
+
+    [Collection("Player")]
+    public class PlayerTests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        const BindingFlags Static = BindingFlags.NonPublic | BindingFlags.Static;
+        readonly string m_Dir = Path.Combine(Path.GetTempPath(), "pplayer_" + Guid.NewGuid().ToString("N"));
+        readonly frmMain m_Main;
+
+        public PlayerTests()
+        {
+            Directory.CreateDirectory(m_Dir);
+            // a: 0.3 s, b: 2 s; half loud, half quiet.
+            Wav(Path.Combine(m_Dir, "a.wav"), 0.3);
+            Wav(Path.Combine(m_Dir, "b.wav"), 2.0);
+
+            string db = Path.Combine(m_Dir, "FileSystem_J.dat");
+            File.Create(db).Close();
+            using (OleDbConnection con = new OleDbConnection("Data Source='" + db + "';"))
+            {
+                con.Open();
+                foreach (string statement in Schema().Split(';'))
+                {
+                    if (statement.Trim().Length > 0)
+                    {
+                        new OleDbCommand(statement, con).ExecuteNonQuery();
+                    }
+                }
+                con.Close();
+            }
+
+            m_Main = new frmMain();
+            typeof(frmMain).GetField("m_DatabasePath", Any).SetValue(m_Main, db);
+            Assert.True((bool)Call("OpenCon"));
+            Assert.True(new cFileSystem().ScanPath(m_Dir, "*.wav", false, m_Main.Con, cFileSystem.ScanModes.smComplete));
+
+            // The folder's files are on screen, as after the user picked the folder.
+            Call("LoadFiles", m_Dir, false);
+
+            FMOD.System system = null;
+            FMOD.Factory.System_Create(ref system);
+            system.init(2, FMOD.INITFLAG.NORMAL, IntPtr.Zero);
+            // frmMain keeps its sound system, sounds and channels in static fields.
+            typeof(frmMain).GetField("system", Static).SetValue(null, system);
+            Array.Clear((Array)typeof(frmMain).GetField("sound", Static).GetValue(null), 0, 2);
+            Array.Clear((Array)typeof(frmMain).GetField("channel", Static).GetValue(null), 0, 2);
+        }
+
+        public void Dispose()
+        {
+            m_Main.Con.Close();
+            m_Main.Dispose();
+            try { Directory.Delete(m_Dir, true); } catch { }
+        }
+
+        static string Schema()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "UniversalJukeBox.slnx")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            string sql = "";
+            foreach (string line in File.ReadAllLines(Path.Combine(dir, "003_UniversalJukeBox", "Data", "FileSystem_Org.sql")))
+            {
+                if (!line.TrimStart().StartsWith("--")) sql += line + "\n";
+            }
+            return sql;
+        }
+
+        /// <summary>
+        /// A 44.1 kHz mono 16-bit WAV of a 1 kHz sine: full scale in the first half, silent after.
+        /// </summary>
+        static void Wav(string path, double seconds)
+        {
+            int n = (int)(44100 * seconds);
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + n * 2); w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(44100); w.Write(88200); w.Write((short)2); w.Write((short)16);
+                w.Write("data".ToCharArray()); w.Write(n * 2);
+                for (int i = 0; i < n; i++)
+                {
+                    w.Write((short)(i < n / 2 ? 30000 * Math.Sin(2 * Math.PI * 1000 * i / 44100.0) : 0));
+                }
+            }
+        }
+
+        object Call(string name, params object[] args)
+        {
+            foreach (MethodInfo m in typeof(frmMain).GetMethods(Any))
+            {
+                if (m.Name == name && m.GetParameters().Length == args.Length)
+                {
+                    return m.Invoke(m_Main, args);
+                }
+            }
+            throw new MissingMethodException(name);
+        }
+
+        T Field<T>(string name)
+        {
+            return (T)typeof(frmMain).GetField(name, Any).GetValue(m_Main);
+        }
+
+        double PosMs()
+        {
+            return ((TimeSpan)Call("GetSongPos")).TotalMilliseconds;
+        }
+
+        [Fact]
+        public void PositionRunsInRealTimeHoldsWhilePausedAndJumpsToTheSeekBarClick()
+        {
+            m_Main.HandleFileSelect(m_Dir, "b.wav", false, -1, false);
+            Thread.Sleep(400);
+            double p = PosMs();
+            Assert.InRange(p, 350, 900);
+
+            Call("Pause", 1);
+            p = PosMs();
+            Thread.Sleep(300);
+            Assert.Equal(p, PosMs());
+
+            // A click at a quarter of the seek bar goes to a quarter of the 2 s track; the tick
+            // draws it on the time display.
+            Call("SetPosFromPosBar", Field<System.Windows.Forms.PictureBox>("PosPanel").Width / 4);
+            Assert.InRange(PosMs(), 450, 550);
+            Call("FMOD_TICK");
+            Assert.StartsWith("00:00:00 <> 00:00:02", Field<LCDDotMatrix.LCD>("lcd5").DisplayText);
+        }
+
+        /// <summary>
+        /// a.wav (0.3 s) is followed by b.wav in the folder. At its end the tick moves on to b in
+        /// NextTrack mode, starts a again in Repeat mode, and stops in Stop mode.
+        /// </summary>
+        [Theory]
+        [InlineData(cSettings.TrackModes.NextTrack, "b.wav", true)]
+        [InlineData(cSettings.TrackModes.Repeat, "a.wav", true)]
+        [InlineData(cSettings.TrackModes.Stop, "a.wav", false)]
+        public void EndOfTrackFollowsTheTrackMode(cSettings.TrackModes mode, string next, bool playing)
+        {
+            m_Main.Settings.TrackMode = mode;
+            m_Main.HandleFileSelect(m_Dir, "a.wav", false, -1, false);
+            Thread.Sleep(500);
+            Call("FMOD_TICK");
+
+            Assert.Equal(next, m_Main.Settings.LastFileID);
+            Assert.Equal(playing ? "Stop" : "Play", (string)Field<System.Windows.Forms.Button>("playButton").Tag);
+            if (playing)
+            {
+                Assert.InRange(PosMs(), 0, 200);
+            }
+        }
+    }
+}
