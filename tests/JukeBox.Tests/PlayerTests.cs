@@ -168,5 +168,30 @@ namespace JukeBox.Tests
                 Assert.InRange(PosMs(), 0, 200);
             }
         }
+
+        /// <summary>
+        /// The VU meters of the playing track, through the external VU lamps that cFMODDisplay
+        /// lights from them: all eight in b's loud first half, none in its silent second half.
+        /// </summary>
+        [Fact]
+        public void VUMetersFollowLoudAndQuietParts()
+        {
+            m_Main.HandleFileSelect(m_Dir, "b.wav", false, -1, false);
+            FMOD.System system = (FMOD.System)typeof(frmMain).GetField("system", Static).GetValue(null);
+            cFMODDisplay display = new cFMODDisplay();
+            display.UseExternalVU = true;
+            int lit = -1;
+            display.ExternalVUDataChanged += delegate (bool[] bits) { lit = Array.FindAll(bits, b => b).Length; };
+            System.Windows.Forms.PictureBox left = new System.Windows.Forms.PictureBox(), right = new System.Windows.Forms.PictureBox();
+
+            Thread.Sleep(300);
+            display.DrawVUMeters(ref system, ref left, ref right, false, false, false);
+            Assert.Equal(8, lit);
+
+            Call("SetPosFromPosBar", Field<System.Windows.Forms.PictureBox>("PosPanel").Width * 3 / 4);
+            Thread.Sleep(100);
+            display.DrawVUMeters(ref system, ref left, ref right, false, false, false);
+            Assert.Equal(0, lit);
+        }
     }
 }
