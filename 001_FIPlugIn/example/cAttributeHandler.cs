@@ -55,7 +55,7 @@ public class cAttributeHandler : iAttributeHandler {
                     ByteRate = br.ReadInt32();
                 }
                 else if (Id == "data" && ByteRate > 0) {
-                    Attr.Duration = (double)Size / ByteRate;
+                    Attr.Duration = Math.Round((double)Size * 1000 / ByteRate);
                     break;
                 }
                 br.BaseStream.Position = Next;
@@ -63,8 +63,8 @@ public class cAttributeHandler : iAttributeHandler {
             Attr.Mode = Channels == 1 ? "Mono" : Channels == 2 ? "Stereo" : Channels + " channels";
             Attr.Frequency = SampleRate + " Hz";
             Attr.BitRate = (ByteRate * 8 / 1000) + " kbps";
-            TimeSpan ts = TimeSpan.FromSeconds(Attr.Duration);
-            Attr.FormattedDuration = ((int)ts.TotalMinutes).ToString("00") + ":" + ts.Seconds.ToString("00");
+            TimeSpan ts = TimeSpan.FromMilliseconds(Attr.Duration);
+            Attr.FormattedDuration = ((int)ts.TotalHours).ToString("00") + ":" + ts.Minutes.ToString("00") + ":" + ts.Seconds.ToString("00");
         }
         return Attr;
     }
