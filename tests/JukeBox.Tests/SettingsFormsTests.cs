@@ -1,0 +1,118 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Universal_JukeBox;
+using vbAccelerator.Components.HotKey;
+using Xunit;
+
+namespace JukeBox.Tests
+{
+    public class SettingsFormsTests
+    {
+        static T Control<T>(Form f, string name)
+        {
+            return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        }
+
+        // Runs the click and closes each message box it shows; gives the number closed.
+        static int ClickClosingMessageBoxes(Button b)
+        {
+            int Closed = 0;
+            Timer t = new Timer();
+            t.Interval = 50;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name.Contains("MessageBox")) { f.Close(); Closed++; break; }
+                }
+            };
+            t.Start();
+            b.PerformClick();
+            t.Stop();
+            t.Dispose();
+            return Closed;
+        }
+
+        [Fact]
+        public void AskPasswordClosesWithOkOnlyForTheRightPassword()
+        {
+            frmAskPassword frm = new frmAskPassword();
+            frm.PasswordToAsk = "abc";
+            frm.Show();
+            TextBox txt = Control<TextBox>(frm, "txtPassword");
+            Button ok = Control<Button>(frm, "cmdOK");
+
+            txt.Text = "abd";
+            Assert.Equal(1, ClickClosingMessageBoxes(ok));
+            Assert.True(frm.Visible);
+            Assert.Equal("", txt.Text);
+
+            txt.Text = "abc";
+            ok.PerformClick();
+            Assert.Equal(DialogResult.OK, frm.DialogResult);
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void ChangePasswordNeedsTheOldOneAndAMatchingConfirmation()
+        {
+            frmMain main = new frmMain();
+            main.Settings.Password = "old";
+            frmPassword frm = new frmPassword();
+            frm.Owner = main;
+            frm.Show();
+            Control<TextBox>(frm, "txtNewPassword").Text = "new";
+            Control<TextBox>(frm, "txtConfirmPassword").Text = "new";
+            Button ok = Control<Button>(frm, "cmdOK");
+
+            Control<TextBox>(frm, "txtOldPassword").Text = "wrong";
+            Assert.Equal(1, ClickClosingMessageBoxes(ok));
+            Assert.Equal("old", main.Settings.Password);
+
+            Control<TextBox>(frm, "txtOldPassword").Text = "old";
+            Control<TextBox>(frm, "txtConfirmPassword").Text = "neu";
+            Assert.Equal(1, ClickClosingMessageBoxes(ok));
+            Assert.Equal("old", main.Settings.Password);
+
+            Control<TextBox>(frm, "txtConfirmPassword").Text = "new";
+            ok.PerformClick();
+            Assert.Equal(DialogResult.OK, frm.DialogResult);
+            Assert.Equal("new", main.Settings.Password);
+            frm.Dispose();
+            main.Dispose();
+        }
+
+        [Fact]
+        public void HotKeyPressedInTheDialogIsSavedAndLoadedBack()
+        {
+            frmMain main = new frmMain();
+            frmHotkeyDefine frm = new frmHotkeyDefine();
+            frm.Owner = main;
+            frm.Show();
+            ListView lst = Control<ListView>(frm, "lstHotKeys");
+            lst.Items[0].Selected = false;
+            lst.Items[9].Selected = true;   // Volume down
+            frm.GetType().GetMethod("txtKey_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(frm, new object[] { null, new KeyEventArgs(Keys.D | Keys.Control) });
+            Control<Button>(frm, "cmdOK").PerformClick();
+            frm.Dispose();
+
+            string dir = Path.Combine(Path.GetTempPath(), "jbhk" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "settings.dat");
+            main.Settings.SaveSettings(path);
+            cSettings loaded = new cSettings();
+            loaded.LoadSettings(path);
+            Directory.Delete(dir, true);
+            main.Dispose();
+
+            Assert.Single(loaded.HotKeys);
+            HotKey hk = loaded.HotKeys[0];
+            Assert.Equal("hkVolumeDown", hk.Name);
+            Assert.Equal(Keys.D, hk.KeyCode);
+            Assert.Equal(HotKey.HotKeyModifiers.Control, hk.Modifiers);
+        }
+    }
+}
