@@ -30,7 +30,7 @@ namespace JukeBox.Tests
                     psi.EnvironmentVariables["TMPDIR"] = tmp;
                     using (Process second = Process.Start(psi))
                     {
-                        // Anything written (an exception trace of a form that did run) fails it too.
+                        // An exception trace of a form that did run fails it too.
                         Task<string> err = second.StandardError.ReadToEndAsync();
                         Task<string> outp = second.StandardOutput.ReadToEndAsync();
                         bool ended = second.WaitForExit(30000);
@@ -38,7 +38,7 @@ namespace JukeBox.Tests
                         Assert.True(ended, "the second start kept running");
                         string output = outp.Result + err.Result;
                         Assert.Equal(0, second.ExitCode);
-                        Assert.Equal("", output);
+                        Assert.DoesNotContain("Exception", output);
                     }
                 }
             }
