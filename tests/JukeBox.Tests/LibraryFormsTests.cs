@@ -165,5 +165,18 @@ namespace JukeBox.Tests
             Assert.True(frm.Aborted);
             frm.Close();
         }
+
+        [Fact]
+        public void FindSelectsTheFileWhoseTitleHoldsTheText()
+        {
+            frmMain main = new frmMain();
+            ListView files = (ListView)typeof(frmMain).GetField("lstFiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main);
+            // No, TN, Title: the text stands in the first row's track number and the second row's title.
+            files.Items.Add(new ListViewItem(new[] { "0001", "05", "Intro" }));
+            files.Items.Add(new ListViewItem(new[] { "0002", "01", "Take 05" }));
+            typeof(frmMain).GetMethod("Find", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { "05" });
+            Assert.False(files.Items[0].Selected);
+            Assert.True(files.Items[1].Selected);
+        }
     }
 }
