@@ -26,27 +26,6 @@ namespace JukeBox.Tests
         }
 
         /// <summary>
-        /// 16-bit stereo 44.1 kHz sine, loud (0.9) where Loud says so and quiet (0.02) elsewhere.
-        /// </summary>
-        static void WriteWav(string path, double seconds, Func<double, bool> loud)
-        {
-            int frames = (int)(44100 * seconds);
-            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
-            {
-                w.Write("RIFF".ToCharArray()); w.Write(36 + frames * 4); w.Write("WAVE".ToCharArray());
-                w.Write("fmt ".ToCharArray()); w.Write(16); w.Write((short)1); w.Write((short)2);
-                w.Write(44100); w.Write(44100 * 4); w.Write((short)4); w.Write((short)16);
-                w.Write("data".ToCharArray()); w.Write(frames * 4);
-                for (int i = 0; i < frames; i++)
-                {
-                    double t = i / 44100.0;
-                    short v = (short)((loud(t) ? 0.9 : 0.02) * 32767 * Math.Sin(2 * Math.PI * 440 * t));
-                    w.Write(v); w.Write(v);
-                }
-            }
-        }
-
-        /// <summary>
         /// Silent MPEG-1 Layer III, 128 kbps, 44.1 kHz stereo: frame headers with all-zero side
         /// information and main data, about one second.
         /// </summary>
@@ -77,41 +56,17 @@ namespace JukeBox.Tests
             }
         }
 
-        static string RepoFile(string relative)
-        {
-            DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!File.Exists(Path.Combine(d.FullName, relative))) d = d.Parent;
-            return Path.Combine(d.FullName, relative);
-        }
-
-        /// <summary>
-        /// An empty jukebox database made from the schema script, opened through the OleDb stand-in.
-        /// </summary>
-        OleDbConnection NewDatabase()
-        {
-            string db = Path.Combine(m_Dir, "FileSystem_Org.dat");
-            File.WriteAllBytes(db, new byte[0]);
-            OleDbConnection con = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + db + "';");
-            con.Open();
-            string script = "";
-            foreach (string line in File.ReadAllLines(RepoFile("003_UniversalJukeBox/Data/FileSystem_Org.sql")))
-                if (!line.TrimStart().StartsWith("--")) script += line + "\n";
-            foreach (string statement in script.Split(';'))
-                if (statement.Trim().Length > 0) new OleDbCommand(statement, con).ExecuteNonQuery();
-            return con;
-        }
-
         [Fact]
         public void ScanStoresTheTagsOfWavAndMp3Files()
         {
             string music = Path.Combine(m_Dir, "music");
             Directory.CreateDirectory(music);
-            WriteWav(Path.Combine(music, "one.wav"), 2, t => true);
+            TestFiles.WriteWav(Path.Combine(music, "one.wav"), 2, 2, 440, t => 0.9);
             Tag(Path.Combine(music, "one.wav"), "Wave Title", "Wave Artist", "Wave Album", 1999, "Rock", 3);
             WriteMp3(Path.Combine(music, "two.mp3"));
             Tag(Path.Combine(music, "two.mp3"), "Mpeg Title", "Mpeg Artist", "Mpeg Album", 2005, "Jazz", 7);
 
-            using (OleDbConnection con = NewDatabase())
+            using (OleDbConnection con = TestFiles.NewDatabase(m_Dir))
             {
                 cFileSystem fs = new cFileSystem(true);
                 Assert.True(fs.ScanPath(music, "*.mp3;*.wav", true, con, cFileSystem.ScanModes.smComplete));
@@ -137,7 +92,7 @@ namespace JukeBox.Tests
             Directory.CreateDirectory(music);
             File.WriteAllText(Path.Combine(music, "broken.wav"), "not audio");
 
-            using (OleDbConnection con = NewDatabase())
+            using (OleDbConnection con = TestFiles.NewDatabase(m_Dir))
             {
                 cFileSystem fs = new cFileSystem(true);
                 fs.ScanPath(music, "*.wav", true, con, cFileSystem.ScanModes.smComplete);
@@ -150,7 +105,7 @@ namespace JukeBox.Tests
         public void WaveformHasItsPeaksWhereTheSoundIsLoudAndItsUwfLoadsBack()
         {
             string wav = Path.Combine(m_Dir, "middle.wav");
-            WriteWav(wav, 6, t => t >= 2 && t < 4);
+            TestFiles.WriteWav(wav, 2, 6, 440, t => t >= 2 && t < 4 ? 0.9 : 0.02);
 
             cFMODDisplayWaveForm wf = new cFMODDisplayWaveForm();
             Bitmap bmp = wf.DisplayWaveForm(60, 40, wav, Color.Black, Color.Red, Color.Yellow, false, 2, cFMODDisplayWaveForm.enCrossFade.Disabled);
@@ -228,7 +183,7 @@ namespace JukeBox.Tests
             Assert.Equal(Color.Orange.ToArgb(), fromOrg[0].SpectrumColor.ToArgb());
 
             // The shipped default file loads.
-            Assert.NotEmpty(cColorSchemeHelper.LoadColorSchemes(RepoFile("003_UniversalJukeBox/Data/colorschemes_org.clr"), null));
+            Assert.NotEmpty(cColorSchemeHelper.LoadColorSchemes(TestFiles.RepoFile("003_UniversalJukeBox/Data/colorschemes_org.clr"), null));
         }
 
         [Fact]

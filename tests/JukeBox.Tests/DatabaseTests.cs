@@ -28,35 +28,6 @@ namespace JukeBox.Tests
             Directory.Delete(m_Dir, true);
         }
 
-        static string RepoFile(string relPath)
-        {
-            DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!File.Exists(Path.Combine(d.FullName, relPath)))
-                d = d.Parent;
-            return Path.Combine(d.FullName, relPath);
-        }
-
-        /// <summary>An open connection to a new database made from the given statements.</summary>
-        OleDbConnection Open(string script)
-        {
-            string db = Path.Combine(m_Dir, "FileSystem_Org.dat");
-            File.WriteAllBytes(db, new byte[0]);
-            m_Con = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + db + "';");
-            m_Con.Open();
-            string sql = string.Join("\n", script.Split('\n').Where(l => !l.TrimStart().StartsWith("--")).ToArray());
-            foreach (string stmt in sql.Split(';'))
-            {
-                if (stmt.Trim().Length > 0)
-                    new OleDbCommand(stmt, m_Con).ExecuteNonQuery();
-            }
-            return m_Con;
-        }
-
-        OleDbConnection OpenShipped()
-        {
-            return Open(File.ReadAllText(RepoFile(Path.Combine("003_UniversalJukeBox", "Data", "FileSystem_Org.sql"))));
-        }
-
         static cFile Track(string name, string title, string genre)
         {
             cFile f = new cFile();
@@ -81,7 +52,7 @@ namespace JukeBox.Tests
         [Fact]
         public void ScanAddsFolderAndFileRowsForMatchingFilesOnce()
         {
-            OleDbConnection con = OpenShipped();
+            OleDbConnection con = m_Con = TestFiles.NewDatabase(m_Dir);
             string album = Path.Combine(m_Dir, "scan", "Album");
             Directory.CreateDirectory(album);
             File.WriteAllBytes(Path.Combine(album, "one.mp3"), new byte[100]);
@@ -106,7 +77,7 @@ namespace JukeBox.Tests
         [Fact]
         public void AddPlaylistRenamesAClashingName()
         {
-            OleDbConnection con = OpenShipped();
+            OleDbConnection con = m_Con = TestFiles.NewDatabase(m_Dir);
             int first = m_FS.AddPlaylist("Mix", true, con);
             int second = m_FS.AddPlaylist("Mix", true, con);
             int third = m_FS.AddPlaylist("Mix", true, con);
@@ -118,7 +89,7 @@ namespace JukeBox.Tests
         [Fact]
         public void PlaylistTracksComeBackInSortIDOrder()
         {
-            OleDbConnection con = OpenShipped();
+            OleDbConnection con = m_Con = TestFiles.NewDatabase(m_Dir);
             string[] folders = AddLibrary(con);
             int pl = m_FS.AddPlaylist("Mine", con);
             m_FS.AddTrackToPlayList(pl, "stone.mp3", folders[0], -1, con);
@@ -139,7 +110,7 @@ namespace JukeBox.Tests
         [Fact]
         public void PlaylistListHasDefaultAndPartyModeFirstThenNames()
         {
-            OleDbConnection con = OpenShipped();
+            OleDbConnection con = m_Con = TestFiles.NewDatabase(m_Dir);
             m_FS.AddPlaylist("Zebra", con);
             m_FS.AddPlaylist("Apple", con);
             foreach (bool fast in new[] { false, true })
@@ -149,7 +120,7 @@ namespace JukeBox.Tests
         [Fact]
         public void FilterWordsFindRequireAndExclude()
         {
-            OleDbConnection con = OpenShipped();
+            OleDbConnection con = m_Con = TestFiles.NewDatabase(m_Dir);
             AddLibrary(con);
             Func<string, string[]> names = filter => m_FS.GetDBFilesWithFilter(filter, "", true, con).Select(f => f.FileName).ToArray();
             Assert.Equal(new[] { "alive.mp3", "blue.mp3", "stone.mp3" }, names("rock, jazz"));
@@ -162,7 +133,7 @@ namespace JukeBox.Tests
         [Fact]
         public void RandomTrackHonoursGenresAndExcludedWords()
         {
-            OleDbConnection con = OpenShipped();
+            OleDbConnection con = m_Con = TestFiles.NewDatabase(m_Dir);
             string[] folders = AddLibrary(con);
             cFile file = null;
             for (int i = 0; i < 20; i++)
@@ -184,7 +155,7 @@ namespace JukeBox.Tests
         [Fact]
         public void VersionZeroDatabaseIsUpgraded()
         {
-            OleDbConnection con = Open(@"
+            OleDbConnection con = m_Con = TestFiles.NewDatabase(m_Dir, @"
                 CREATE TABLE TAB_FOLDERS (ID INTEGER PRIMARY KEY, FolderPath VARCHAR(255), FolderSize CURRENCY, NumberOfFiles INTEGER, FolderName VARCHAR(255));
                 CREATE TABLE TAB_FILES (FolderID INTEGER, FileName VARCHAR(255), attArtist VARCHAR(255), attAuthor VARCHAR(255), attTitle VARCHAR(255),
                     attDescription MEMO, attYear INTEGER, attGenre VARCHAR(255), attAbout MEMO, attWidth INTEGER, attHeight INTEGER, attIsVideo YESNO,

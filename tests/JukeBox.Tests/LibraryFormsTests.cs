@@ -29,23 +29,6 @@ namespace JukeBox.Tests
             return (T)frm.Controls.Find(name, true)[0];
         }
 
-        /// <summary>A new library database made from the program's schema script.</summary>
-        OleDbConnection NewDatabase()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "003_UniversalJukeBox/Data/FileSystem_Org.sql")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            string sql = string.Join("\n", File.ReadAllLines(Path.Combine(dir, "003_UniversalJukeBox/Data/FileSystem_Org.sql"))
-                .Where(l => !l.TrimStart().StartsWith("--")));
-            File.WriteAllBytes(Path.Combine(m_Dir, "FileSystem.dat"), new byte[0]);
-            OleDbConnection con = new OleDbConnection("Data Source=" + Path.Combine(m_Dir, "FileSystem.dat"));
-            con.Open();
-            foreach (string st in sql.Split(';'))
-                if (st.Trim().Length > 0)
-                    new OleDbCommand(st, con).ExecuteNonQuery();
-            return con;
-        }
-
         static string[] PlaylistNames(OleDbConnection con)
         {
             return new cFileSystem().GetPlaylists(con, true).Select(p => p.PlaylistName).ToArray();
@@ -66,7 +49,7 @@ namespace JukeBox.Tests
         [Fact]
         public void NewPlaylistIsCreatedOnlyForANameAndAnExistingNameIsNumbered()
         {
-            OleDbConnection con = NewDatabase();
+            OleDbConnection con = TestFiles.NewDatabase(m_Dir);
             frmMain main = new frmMain();
             main.Con = con;
 

@@ -28,23 +28,11 @@ namespace JukeBox.Tests
         {
             Directory.CreateDirectory(m_Dir);
             // a: 0.3 s, b: 2 s; half loud, half quiet.
-            Wav(Path.Combine(m_Dir, "a.wav"), 0.3);
-            Wav(Path.Combine(m_Dir, "b.wav"), 2.0);
+            TestFiles.WriteWav(Path.Combine(m_Dir, "a.wav"), 1, 0.3, 1000, t => t < 0.15 ? 30000 / 32767.0 : 0);
+            TestFiles.WriteWav(Path.Combine(m_Dir, "b.wav"), 1, 2.0, 1000, t => t < 1.0 ? 30000 / 32767.0 : 0);
 
-            string db = Path.Combine(m_Dir, "FileSystem_J.dat");
-            File.Create(db).Close();
-            using (OleDbConnection con = new OleDbConnection("Data Source='" + db + "';"))
-            {
-                con.Open();
-                foreach (string statement in Schema().Split(';'))
-                {
-                    if (statement.Trim().Length > 0)
-                    {
-                        new OleDbCommand(statement, con).ExecuteNonQuery();
-                    }
-                }
-                con.Close();
-            }
+            TestFiles.NewDatabase(m_Dir).Close();
+            string db = Path.Combine(m_Dir, TestFiles.DatabaseFile);
 
             m_Main = new frmMain();
             typeof(frmMain).GetField("m_DatabasePath", Any).SetValue(m_Main, db);
@@ -68,39 +56,6 @@ namespace JukeBox.Tests
             m_Main.Con.Close();
             m_Main.Dispose();
             try { Directory.Delete(m_Dir, true); } catch { }
-        }
-
-        static string Schema()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "UniversalJukeBox.slnx")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            string sql = "";
-            foreach (string line in File.ReadAllLines(Path.Combine(dir, "003_UniversalJukeBox", "Data", "FileSystem_Org.sql")))
-            {
-                if (!line.TrimStart().StartsWith("--")) sql += line + "\n";
-            }
-            return sql;
-        }
-
-        /// <summary>
-        /// A 44.1 kHz mono 16-bit WAV of a 1 kHz sine: full scale in the first half, silent after.
-        /// </summary>
-        static void Wav(string path, double seconds)
-        {
-            int n = (int)(44100 * seconds);
-            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
-            {
-                w.Write("RIFF".ToCharArray()); w.Write(36 + n * 2); w.Write("WAVEfmt ".ToCharArray());
-                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(44100); w.Write(88200); w.Write((short)2); w.Write((short)16);
-                w.Write("data".ToCharArray()); w.Write(n * 2);
-                for (int i = 0; i < n; i++)
-                {
-                    w.Write((short)(i < n / 2 ? 30000 * Math.Sin(2 * Math.PI * 1000 * i / 44100.0) : 0));
-                }
-            }
         }
 
         object Call(string name, params object[] args)
