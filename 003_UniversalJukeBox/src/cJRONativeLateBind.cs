@@ -17,9 +17,9 @@ namespace Universal_JukeBox
             try
             {
                 String FromConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + DatabasePath + "';";
-                // Binding by ProgID needs no compile-time reference. An unregistered ProgID yields
-                // null, CreateInstance throws, and the catch returns false.
-                objJRO = Activator.CreateInstance(Type.GetTypeFromProgID("JRO.JetEngine"));
+                // The engine is the JRO stand-in (stubs/JRO); a failed compact throws and the catch
+                // returns false.
+                objJRO = new JRO.JetEngine();
                 // The first element is the source and the second the destination. The single
                 // quotes keep spaces in a path inside one Data Source value.
                 Object[] oParams = { FromConnectionString,
@@ -48,7 +48,8 @@ namespace Universal_JukeBox
             }
             finally
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(objJRO);
+                if (Marshal.IsComObject(objJRO))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objJRO);
                 objJRO = null;
             }
             return true;
@@ -60,7 +61,7 @@ namespace Universal_JukeBox
             try
             {
                 String FromConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + FromDataBase + "';";
-                objJRO = Activator.CreateInstance(Type.GetTypeFromProgID("JRO.JetEngine"));
+                objJRO = new JRO.JetEngine();
                 Object[] oParams = { FromConnectionString,
                     "Provider=Microsoft.Jet.OLEDB.4.0;Data Source = '" + ToDataBase + "' ;Jet OLEDB:Engine Type=5" };
 
@@ -75,7 +76,7 @@ namespace Universal_JukeBox
             finally
             {
                 // Creation may have thrown before objJRO was assigned.
-                if (objJRO != null)
+                if (objJRO != null && Marshal.IsComObject(objJRO))
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(objJRO);
                 objJRO = null;
             }

@@ -153,6 +153,35 @@ namespace JukeBox.Tests
         }
 
         [Fact]
+        public void CompactShrinksTheDatabaseAndKeepsItsRows()
+        {
+            OleDbConnection con = TestFiles.NewDatabase(m_Dir);
+            string[] folders = AddLibrary(con);
+            int kept = m_FS.AddPlaylist("Kept", con);
+            m_FS.AddTrackToPlayList(kept, "blue.mp3", folders[1], -1, con);
+            int big = m_FS.AddPlaylist("Big", con);
+            for (int i = 0; i < 2000; i++)
+                m_FS.AddTrackToPlayList(big, "stone.mp3", folders[0], -1, con);
+            m_FS.RemovePlaylist(big, con);
+            con.Close();
+            string db = Path.Combine(m_Dir, TestFiles.DatabaseFile);
+            string temp = Path.Combine(m_Dir, "FileSystem_J_cTmp.dat");
+            long before = new FileInfo(db).Length;
+
+            bool compacted = false;
+            Assert.Equal(0, TestFiles.RunClosingMessageBoxes(() => compacted = cJRONativeLateBind.CompactAccessDB(db, temp)));
+            Assert.True(compacted);
+
+            Assert.InRange(new FileInfo(db).Length, 1, before - 1);
+            Assert.False(File.Exists(temp));
+            con = m_Con = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + db + "';");
+            con.Open();
+            Assert.Equal(folders, m_FS.GetDBFolders("", false, con).Select(f => f.FolderPath).OrderByDescending(p => p).ToArray());
+            Assert.Equal(new[] { 1, 2, kept }, m_FS.GetPlaylists(con, false).Select(p => p.PlaylistID).ToArray());
+            Assert.Equal("blue.mp3", Assert.Single(new cFolder().GetDBPlaylistFiles(kept, "", con)).FileName);
+        }
+
+        [Fact]
         public void VersionZeroDatabaseIsUpgraded()
         {
             OleDbConnection con = m_Con = TestFiles.NewDatabase(m_Dir, @"

@@ -15,24 +15,9 @@ namespace JukeBox.Tests
             return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
         }
 
-        // Runs the click and closes each message box it shows; gives the number closed.
         static int ClickClosingMessageBoxes(Button b)
         {
-            int Closed = 0;
-            Timer t = new Timer();
-            t.Interval = 50;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.GetType().Name.Contains("MessageBox")) { f.Close(); Closed++; break; }
-                }
-            };
-            t.Start();
-            b.PerformClick();
-            t.Stop();
-            t.Dispose();
-            return Closed;
+            return TestFiles.RunClosingMessageBoxes(b.PerformClick);
         }
 
         [Fact]

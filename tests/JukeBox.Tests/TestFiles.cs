@@ -2,6 +2,7 @@ extern alias JB;
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using JB::System.Data.OleDb;
 
 namespace JukeBox.Tests
@@ -46,6 +47,26 @@ namespace JukeBox.Tests
                     new OleDbCommand(statement, con).ExecuteNonQuery();
             }
             return con;
+        }
+
+        /// <summary>Runs the action and closes each message box it shows; gives the number closed.</summary>
+        public static int RunClosingMessageBoxes(Action action)
+        {
+            int Closed = 0;
+            Timer t = new Timer();
+            t.Interval = 50;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name.Contains("MessageBox")) { f.Close(); Closed++; break; }
+                }
+            };
+            t.Start();
+            action();
+            t.Stop();
+            t.Dispose();
+            return Closed;
         }
 
         /// <summary>
