@@ -15,22 +15,33 @@ namespace System.Data.OleDb
 
         public OleDbConnection(string connectionString)
         {
-            m_FilePath = GetDataSource(connectionString).Replace('\\', Path.DirectorySeparatorChar);
+            m_FilePath = GetFilePath(connectionString);
             SqliteConnectionStringBuilder csb = new SqliteConnectionStringBuilder();
             csb.DataSource = m_FilePath;
             m_Con = new SqliteConnection(csb.ToString());
         }
 
         /// <summary>
-        /// The value of "Data Source=", with or without quotes, e.g.
+        /// The file of the connection string's Data Source, with this system's separators.
+        /// </summary>
+        internal static string GetFilePath(string connectionString)
+        {
+            return GetDataSource(connectionString).Replace('\\', Path.DirectorySeparatorChar);
+        }
+
+        /// <summary>
+        /// The value of "Data Source=" (spaces around "=" allowed), with or without quotes, e.g.
         /// "Provider=Microsoft.Jet.OLEDB.4.0;Data Source='C:\x.dat';" gives C:\x.dat.
         /// </summary>
         private static string GetDataSource(string connectionString)
         {
-            int i = connectionString.IndexOf("Data Source=", StringComparison.OrdinalIgnoreCase);
+            int i = connectionString.IndexOf("Data Source", StringComparison.OrdinalIgnoreCase);
             if (i < 0)
                 return "";
-            string v = connectionString.Substring(i + "Data Source=".Length).TrimStart();
+            string v = connectionString.Substring(i + "Data Source".Length).TrimStart();
+            if (!v.StartsWith("="))
+                return "";
+            v = v.Substring(1).TrimStart();
             if (v.Length > 0 && (v[0] == '\'' || v[0] == '"'))
             {
                 int end = v.IndexOf(v[0], 1);
