@@ -1442,7 +1442,9 @@ namespace LCDDotMatrix {
         /// from those patterns.
         /// </summary>
         private void ReCreateCharacters() {
-            // Clear buildin chars and bytevalues
+            // Clear buildin chars and bytevalues, releasing the old glyph bitmaps
+            foreach (Bitmap Glyph in m_buildInCharacters.Values) Glyph.Dispose();
+            foreach (Bitmap Glyph in CustomCharacters.Values) Glyph.Dispose();
             m_buildInCharacters.Clear();
             this.m_buildInCharactersByteValues.Clear();
             CustomCharacters.Clear();
@@ -1665,6 +1667,7 @@ namespace LCDDotMatrix {
                     _OffscreenBuffer = new Bitmap(DisplayRect.Width, DisplayRect.Height);
                 }
                 else if (_OffscreenBuffer.Width != DisplayRect.Width || _OffscreenBuffer.Height != DisplayRect.Height) {
+                    _OffscreenBuffer.Dispose();
                     _OffscreenBuffer = new Bitmap(DisplayRect.Width, DisplayRect.Height);
                 }
             }

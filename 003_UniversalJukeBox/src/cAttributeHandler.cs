@@ -60,9 +60,9 @@ namespace Universal_JukeBox
                 {
                     Attr.Title = Path.GetFileNameWithoutExtension(FInfo.Name);
                 }
-                Attr.Artist = TF.Tag.JoinedPerformers;
+                Attr.Artist = TF.Tag.JoinedPerformers ?? "";
                 Attr.Album = TF.Tag.Album ?? "";
-                Attr.Genre = TF.Tag.JoinedGenres;
+                Attr.Genre = TF.Tag.JoinedGenres ?? "";
                 Attr.Year = (int)TF.Tag.Year;
                 Attr.TrackNumber = (int)TF.Tag.Track;
 

@@ -49,8 +49,8 @@ namespace Universal_JukeBox
         }
 
         /// <summary>
-        /// AutoAdd decides what happens when a key is missing: a new entry is added holding
-        /// DefaultValue, or a plain Exception is thrown.
+        /// AutoAdd decides what happens when a key is missing: a new entry is added (holding
+        /// DefaultValue when read, the assigned entry when set), or a plain Exception is thrown.
         /// </summary>
         public cCustomProperty this[string Key, bool AutoAdd, string DefaultValue]
         {
@@ -89,10 +89,8 @@ namespace Universal_JukeBox
                 
                 if (AutoAdd)
                 {
-                    // The entry added for a missing key holds DefaultValue, and the value being
-                    // assigned is not stored.
-                    cCustomProperty add = new cCustomProperty(Key, DefaultValue);
-                    _Properties.Add(add);
+                    // For a missing key the value being assigned is added as it is.
+                    _Properties.Add(value);
                 }
                 else
                     throw new Exception("Key not found!");

@@ -208,6 +208,7 @@ namespace Universal_JukeBox
                 {
                     if ((_Buffer.Width != Width) || (_Buffer.Height != Height))
                     {
+                        _Buffer.Dispose();
                         _Buffer = new Bitmap(Width, Height);
                     }
                 }
@@ -321,6 +322,10 @@ namespace Universal_JukeBox
                             _g.FillPolygon(_brush, p);
                             break;
                     }
+                    _lbP.Dispose();
+                    _lbW.Dispose();
+                    _pen.Dispose();
+                    _brush.Dispose();
                 }
                 catch (Exception)
                 { } // END TRYCATCH

@@ -799,7 +799,7 @@ namespace Universal_JukeBox
             {
                 
                 #region Drawing Spectrum (1 for each frequency)
-                power = (spectrum[i] / maxpower * TargetPictureBox.Height) ;
+                power = (maxpower > 0 ? spectrum[i] / maxpower * TargetPictureBox.Height : 0);
                 if (power >= TargetPictureBox.Height)
                 {
                     power = TargetPictureBox.Height - 1;
@@ -952,6 +952,7 @@ namespace Universal_JukeBox
                     g.FillRectangle(_VuMeterBackground, 0, 0, picVuL.Width, picVuL.Height);
                     g.DrawRectangle(_VuMeterBorder, 0, 0, picVuL.Width - 1, picVuL.Height - 1);
                     g.Dispose();
+                    if (picVuL.Image != null) picVuL.Image.Dispose();
                     picVuL.Image = backbufL;
                 }
 
@@ -961,6 +962,7 @@ namespace Universal_JukeBox
                     g.FillRectangle(_VuMeterBackground, 0, 0, picVuR.Width, picVuR.Height);
                     g.DrawRectangle(_VuMeterBorder, 0, 0, picVuR.Width - 1, picVuR.Height - 1);
                     g.Dispose();
+                    if (picVuR.Image != null) picVuR.Image.Dispose();
                     picVuR.Image = backbufR;
                 }
             }
@@ -972,6 +974,7 @@ namespace Universal_JukeBox
                     g.FillRectangle(_VuMeterBackground, 0, 0, picVuL.Width, picVuL.Height);
                     g.DrawRectangle(_VuMeterBorder, 0, 0, picVuL.Width - 1, picVuL.Height - 1);
                     g.Dispose();
+                    if (picVuL.Image != null) picVuL.Image.Dispose();
                     picVuL.Image = backbufL;
                 }
 
@@ -981,6 +984,7 @@ namespace Universal_JukeBox
                     g.FillRectangle(_VuMeterBackground, 0, 0, picVuR.Width, picVuR.Height);
                     g.DrawRectangle(_VuMeterBorder, 0, 0, picVuR.Width - 1, picVuR.Height - 1);
                     g.Dispose();
+                    if (picVuR.Image != null) picVuR.Image.Dispose();
                     picVuR.Image = backbufR;
                 }
             }
@@ -1124,9 +1128,8 @@ namespace Universal_JukeBox
 
                 #region Drawing Spectrum (1 for each frequency)
                 // Heights are relative to the loudest bin in view, so the tallest bin always
-                // reaches Height - 1. When all bins are zero, maxpower is 0 and the division
-                // yields NaN, which neither clamp changes.
-                power = (spectrum[i] / maxpower * TargetPictureBox.Height);
+                // reaches Height - 1. When all bins are zero, maxpower is 0 and every height is 0.
+                power = (maxpower > 0 ? spectrum[i] / maxpower * TargetPictureBox.Height : 0);
                 if (power >= TargetPictureBox.Height)
                 {
                     power = TargetPictureBox.Height - 1;
@@ -1361,7 +1364,7 @@ namespace Universal_JukeBox
             {
 
                 #region Drawing Spectrum (1 for each frequency)
-                power = (spectrum[i] / maxpower * TargetPictureBox.Height);
+                power = (maxpower > 0 ? spectrum[i] / maxpower * TargetPictureBox.Height : 0);
                 if (power >= TargetPictureBox.Height)
                 {
                     power = TargetPictureBox.Height - 1;
@@ -1662,8 +1665,8 @@ namespace Universal_JukeBox
                                 }
                             }
                         }
-                        g.DrawPath(new Pen(_DrawBrushLeftCenterLine), path);
-                        g.DrawPath(new Pen(_DrawBrushRightCenterLine), path2);
+                        using (Pen LinePen = new Pen(_DrawBrushLeftCenterLine)) g.DrawPath(LinePen, path);
+                        using (Pen LinePen = new Pen(_DrawBrushRightCenterLine)) g.DrawPath(LinePen, path2);
                         if (ShowInfo == true)
                         {
                             g.DrawString("L+R", _cFont, Brushes.Yellow, 1, 0);
@@ -1702,8 +1705,8 @@ namespace Universal_JukeBox
                                 }
                             }
                         }
-                        g.DrawPath(new Pen(_DrawBrushLeftCenterLine), path);
-                        g.DrawPath(new Pen(_DrawBrushRightCenterLine), path2);
+                        using (Pen LinePen = new Pen(_DrawBrushLeftCenterLine)) g.DrawPath(LinePen, path);
+                        using (Pen LinePen = new Pen(_DrawBrushRightCenterLine)) g.DrawPath(LinePen, path2);
                         break;
                     case VisType.OscilliscopeL:
                         system.getWaveData(wavedata, WAVEDATASIZE, 0);
@@ -1721,7 +1724,7 @@ namespace Universal_JukeBox
                             path.AddLine(y, Y0, y, Y0);
 
                         }
-                        g.DrawPath(new Pen(_DrawBrushLeftCenterLine), path);
+                        using (Pen LinePen = new Pen(_DrawBrushLeftCenterLine)) g.DrawPath(LinePen, path);
                         if (ShowInfo == true)
                         {
                             g.DrawString("L", _cFont, Brushes.Yellow, 1, 0);
@@ -1743,7 +1746,7 @@ namespace Universal_JukeBox
                             path2.AddLine(y, Y0, y, Y0);
 
                         }
-                        g.DrawPath(new Pen(_DrawBrushRightCenterLine), path2);
+                        using (Pen LinePen = new Pen(_DrawBrushRightCenterLine)) g.DrawPath(LinePen, path2);
                         if (ShowInfo == true)
                         {
                             g.DrawString("R", _cFont, Brushes.Yellow, 1, 0);
@@ -1758,19 +1761,24 @@ namespace Universal_JukeBox
                 g.DrawLine(_OscilliscopeCenterLine, 0, TargetPictureBox.Height / 2, TargetPictureBox.Width, TargetPictureBox.Height / 2);
                 g.DrawRectangle(_ControlBorder, 0, 0, TargetPictureBox.Width - 1, TargetPictureBox.Height - 1);
 
+                _cFont.Dispose();
                 if (m_AutoRedraw == false)
                 {
                     if (TargetPictureBox.Image != null)
                     {
                         TargetPictureBox.Image = null;
                     }
-                    // The bitmap's graphics is not disposed before being replaced here, and
-                    // backbuf is not attached to the control in this branch.
+                    // backbuf is not attached to the control in this branch, so it and its
+                    // graphics are released once it is drawn.
+                    g.Dispose();
                     g = Graphics.FromHwnd(TargetPictureBox.Handle);
                     g.DrawImageUnscaled(backbuf, 0, 0);
+                    backbuf.Dispose();
                 }
                 else
                 {
+                    // The last frame is released, unless it is the spectrum's shared back buffer.
+                    if (TargetPictureBox.Image != null && TargetPictureBox.Image != _BackBuffer) TargetPictureBox.Image.Dispose();
                     TargetPictureBox.Image = backbuf;
                 }
                 g.Dispose();
@@ -1936,12 +1944,13 @@ namespace Universal_JukeBox
                             rcBar.Y = (int)vu_peak;
                         }
 
-                        g.DrawLine(new Pen(_VUMeterL, vu_peak), 0, rcBar.Y, picVuL.Width, rcBar.Y);
+                        using (Pen PeakPen = new Pen(_VUMeterL, vu_peak)) g.DrawLine(PeakPen, 0, rcBar.Y, picVuL.Width, rcBar.Y);
                         if (NoBorder == false)
                         {
                             g.DrawRectangle(_VuMeterBorder, 0, 0, picVuL.Width - 1, picVuL.Height - 1);
                         }
                         g.Dispose();
+                        if (picVuL.Image != null) picVuL.Image.Dispose();
                         picVuL.Image = backbufL;
                     }
 
@@ -1966,12 +1975,13 @@ namespace Universal_JukeBox
                             rcBar.Y = (int)vu_peak;
                         }
 
-                        g.DrawLine(new Pen(_VUMeterR, vu_peak), 0, rcBar.Y, picVuR.Width, rcBar.Y);
+                        using (Pen PeakPen = new Pen(_VUMeterR, vu_peak)) g.DrawLine(PeakPen, 0, rcBar.Y, picVuR.Width, rcBar.Y);
                         if (NoBorder == false)
                         {
                             g.DrawRectangle(_VuMeterBorder, 0, 0, picVuR.Width - 1, picVuR.Height - 1);
                         }
                         g.Dispose();
+                        if (picVuR.Image != null) picVuR.Image.Dispose();
                         picVuR.Image = backbufR;
                     }
                 }
@@ -2000,12 +2010,13 @@ namespace Universal_JukeBox
                             rcBar.X = picVuL.Width - (int)vu_peak;
                         }
 
-                        g.DrawLine(new Pen(_VUMeterL, vu_peak), rcBar.X, 0, rcBar.X, rcBar.Height);
+                        using (Pen PeakPen = new Pen(_VUMeterL, vu_peak)) g.DrawLine(PeakPen, rcBar.X, 0, rcBar.X, rcBar.Height);
                         if (NoBorder == false)
                         {
                             g.DrawRectangle(_VuMeterBorder, 0, 0, picVuL.Width - 1, picVuL.Height - 1);
                         }
                         g.Dispose();
+                        if (picVuL.Image != null) picVuL.Image.Dispose();
                         picVuL.Image = backbufL;
                     }
 
@@ -2029,12 +2040,13 @@ namespace Universal_JukeBox
                             rcBar.X = picVuR.Width - (int)vu_peak;
                         }
 
-                        g.DrawLine(new Pen(_VUMeterR, vu_peak), rcBar.X, 0, rcBar.X, rcBar.Height);
+                        using (Pen PeakPen = new Pen(_VUMeterR, vu_peak)) g.DrawLine(PeakPen, rcBar.X, 0, rcBar.X, rcBar.Height);
                         if (NoBorder == false)
                         {
                             g.DrawRectangle(_VuMeterBorder, 0, 0, picVuR.Width - 1, picVuR.Height - 1);
                         }
                         g.Dispose();
+                        if (picVuR.Image != null) picVuR.Image.Dispose();
                         picVuR.Image = backbufR;
                     }
                 }

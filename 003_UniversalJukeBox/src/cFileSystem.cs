@@ -50,10 +50,9 @@ namespace Universal_JukeBox {
             if (Directory.Exists(PluginPath)) {
                 DirectoryInfo di = new DirectoryInfo(PluginPath);
                 foreach (FileInfo fi in di.GetFiles("*.upa")) {
-                    // The assembly is loaded outside the try, so a file that is not a valid
-                    // assembly throws out of this method instead of being logged.
-                    Assembly a = Assembly.LoadFile(fi.FullName);
                     try {
+                        // A file that is not a valid assembly throws here and is logged below.
+                        Assembly a = Assembly.LoadFile(fi.FullName);
                         Type t = null;
                         // Each plug-in must expose a type named exactly "cAttributeHandler" with
                         // no namespace; otherwise GetType returns null and CreateInstance throws
@@ -118,8 +117,8 @@ namespace Universal_JukeBox {
             if (ExplicitWords.Count > 0) {
                 for (int MW = 0; MW < ExplicitWords.Count; MW++) {
                     // A leading "+" makes the word required, "-" makes it excluded, and anything
-                    // else makes it optional; an empty word throws on Substring and the outer
-                    // catch does not cover this loop.
+                    // else makes it optional; an empty word is skipped.
+                    if (ExplicitWords[MW].Length == 0) continue;
                     if (ExplicitWords[MW].Substring(0, 1) == "+") {
                         MWords.Add(ExplicitWords[MW].Remove(0, 1));
                     }
@@ -140,10 +139,12 @@ namespace Universal_JukeBox {
                 else
                     Where = Where + " AND (";
 
-                // Filter words are split on "," with no trimming, so "rock, +pop" gives the
-                // optional word " +pop" with its space.
+                // Filter words are split on "," and trimmed, so "rock, +pop" gives the required
+                // word "pop"; an empty word, as between two commas, is skipped.
                 if (s1Prms != null) {
                     for (int i = 0; i < s1Prms.Length; i++) {
+                        s1Prms[i] = s1Prms[i].Trim();
+                        if (s1Prms[i].Length == 0) continue;
                         if (s1Prms[i].Substring(0, 1) == "+") {
                             MWords.Add(s1Prms[i].Remove(0, 1));
                         }
@@ -253,8 +254,8 @@ namespace Universal_JukeBox {
             OleDbDataReader Rdr = null;
             List<OleDbParameter> Parameters = new List<OleDbParameter>();
 
-            // Split always yields at least one part, so an empty Filter gives one empty word and
-            // Substring below throws outside the try.
+            // Split always yields at least one part, so an empty Filter gives one empty word; empty
+            // words are skipped below.
             string[] s1Prms = Filter.Split(',');
             ArrayList MWords = new ArrayList();
             ArrayList NoWords = new ArrayList();
@@ -268,6 +269,7 @@ namespace Universal_JukeBox {
 
             }
             for (int i = 0; i < s1Prms.Length; i++) {
+                if (s1Prms[i].Length == 0) continue;
                 if (s1Prms[i].Substring(0, 1) == "+") {
                     MWords.Add(s1Prms[i].Substring(1, s1Prms[i].Length - 1));
                 }
@@ -385,12 +387,15 @@ namespace Universal_JukeBox {
 					if (YesWords.Count > 0 || MWords.Count > 0) {
 						TSql = TSql + " AND NOT " + NSql;
 					}else{
-						// When only excluded words are given, NSql is added without NOT, so the
-						// query returns the tracks that match them rather than excluding them.
-						TSql = TSql + NSql;
+						TSql = TSql + " NOT " + NSql;
 					}	
                 }
                 #endregion
+
+                // With no words there is nothing to match, and the list stays empty.
+                if (TSql.Length == 0) {
+                    return Files;
+                }
 
                 OleDbCommand Cmd = new OleDbCommand(@"
 				SELECT
@@ -759,9 +764,9 @@ namespace Universal_JukeBox {
 						AddYearParameters(YearValues, Parameters);
 					}
 
-					if (RadioStation.SearchCriteria.Length > 0) {
-						// Word filtering runs here only when SearchCriteria is not empty, while
-						// the branch without genres also runs it when only NoWords are set.
+					if (RadioStation.SearchCriteria.Length > 0 || RadioStation.NoWords.Count > 0) {
+						// As in the branch without genres, word filtering also runs when only
+						// NoWords are set.
 						GetTrackFilterWhereClause(RadioStation.NoWords,RadioStation.SearchCriteria, ref Sql,ref Parameters);
 					}
 				}
@@ -863,9 +868,10 @@ namespace Universal_JukeBox {
         }
 
         public cPlaylist GetPlaylist(int PlaylistID, OleDbConnection Con) {
+            OleDbDataReader Rdr = null;
             try {
                 OleDbCommand Cmd = new OleDbCommand("SELECT *,(Select Count(refID) from QUY_PLAYLIST_DATA where refID = TAB_PLAYLISTS.ID) as Cnt,(select (sum(attDuration)/1000) as Siz from QUY_PLAYLIST_DATA where refID = TAB_PLAYLISTS.ID) as Siz FROM TAB_PLAYLISTS WHERE ID = " + PlaylistID.ToString(), Con);
-                OleDbDataReader Rdr = Cmd.ExecuteReader();
+                Rdr = Cmd.ExecuteReader();
                 cPlaylist Playlist = new cPlaylist();
                 if (Rdr.Read()) {
                     double PLength = 0;
@@ -881,13 +887,16 @@ namespace Universal_JukeBox {
                     // milliseconds come out in seconds, 185000 giving 185.
                     Playlist = new cPlaylist((int)Rdr["ID"], (string)Rdr["PlaylistName"], (int)Rdr["Cnt"], PLength);
                 }
-                Rdr.Close();
                 return Playlist;
             }
             catch (Exception Exc) {
                 cErrorHandler.ShowError(Exc, "cFileSystem");
                 // On error an empty cPlaylist is returned rather than null.
                 return new cPlaylist();
+            }
+            finally {
+                if (Rdr != null)
+                    Rdr.Close();
             }
         }
 
@@ -900,11 +909,11 @@ namespace Universal_JukeBox {
             try {
                 Filter = "";
                 // PlayedIDs must hold strings of whole numbers; each is converted and bound as a
-                // parameter. An empty list gives "IN ()", which fails and returns 0.
+                // parameter. An empty list leaves out the NOT IN test, so every track counts.
                 for (i = 0; i < PlayedIDs.Count; i++) {
                     Filter = Filter + "@Played_" + i.ToString() + (i < PlayedIDs.Count - 1 ? "," : "");
                 }
-                Cmd = new OleDbCommand("SELECT COUNT(ID) FROM TAB_PLAYLIST_DATA WHERE refID = " + PlaylistID.ToString() + " AND NOT ID IN (" + Filter + ");", Con);
+                Cmd = new OleDbCommand("SELECT COUNT(ID) FROM TAB_PLAYLIST_DATA WHERE refID = " + PlaylistID.ToString() + (Filter.Length > 0 ? " AND NOT ID IN (" + Filter + ")" : "") + ";", Con);
                 for (i = 0; i < PlayedIDs.Count; i++) {
                     Prm = new OleDbParameter();
                     Prm.DbType = DbType.Int32;
@@ -934,7 +943,7 @@ namespace Universal_JukeBox {
                     // parameters.
                     Filter = Filter + "'" + ((string)PlayedIDs[i]).Replace("'", "''") + "'" + (i < PlayedIDs.Count - 1 ? "," : "");
                 }
-                Cmd = new OleDbCommand("SELECT COUNT(TAB_FILES.FileName) FROM TAB_FILES INNER JOIN TAB_FOLDERS ON TAB_FOLDERS.ID = TAB_FILES.FOLDERID WHERE TAB_FOLDERS.FOLDERPATH = '" + FolderPath.Replace("'", "''") + "' AND NOT TAB_FILES.FileName IN (" + Filter + ");", Con);
+                Cmd = new OleDbCommand("SELECT COUNT(TAB_FILES.FileName) FROM TAB_FILES INNER JOIN TAB_FOLDERS ON TAB_FOLDERS.ID = TAB_FILES.FOLDERID WHERE TAB_FOLDERS.FOLDERPATH = '" + FolderPath.Replace("'", "''") + "'" + (Filter.Length > 0 ? " AND NOT TAB_FILES.FileName IN (" + Filter + ")" : "") + ";", Con);
                 Result = (int)Cmd.ExecuteScalar();
                 RetVal = Result;
             }
@@ -1792,11 +1801,6 @@ namespace Universal_JukeBox {
 
                 foreach (cFile File in Files) {
                     string FileName = File.FileName;
-                    // Size and count rise for every file, including ones already stored and
-                    // updated, so rescanning an existing folder adds its files to the totals
-                    // again.
-                    FolderSize += (decimal)File.Attributes.DataSize;
-                    FolderNumberOfFiles++;
 
                     Cmd = new OleDbCommand("SELECT FileName from TAB_FILES WHERE Filename = @Fn AND FolderID = @FID", Con);
                     Prm = new OleDbParameter();
@@ -1854,6 +1858,11 @@ namespace Universal_JukeBox {
 
                     }
                     else {
+                        // Size and count rise only for a file not stored yet, so rescanning an
+                        // existing folder does not add its files to the totals again.
+                        FolderSize += (decimal)File.Attributes.DataSize;
+                        FolderNumberOfFiles++;
+
                         // This INSERT is positional, so the parameter list below must follow the
                         // table's column order exactly.
                         Cmd = new OleDbCommand(@"INSERT INTO TAB_FILES
@@ -2346,6 +2355,7 @@ namespace Universal_JukeBox {
                     FilesToRemove.Add(File);
                 }
             }
+            Rdr.Close();
 
             if (FolderPath.Length > 0) {
                 Cmd = new OleDbCommand("SELECT TAB_FOLDERS.FOLDERPATH,TAB_FOLDERS.ID FROM TAB_FOLDERS WHERE FolderPath like @FP", Con);
@@ -2359,7 +2369,6 @@ namespace Universal_JukeBox {
                 Cmd = new OleDbCommand("SELECT TAB_FOLDERS.FOLDERPATH,TAB_FOLDERS.ID FROM TAB_FOLDERS", Con);
             }
 
-            // The first reader is not closed before this one is opened and assigned over it.
             Rdr = Cmd.ExecuteReader();
             while (Rdr.Read()) {
                 // Check whether the folder in database contains the scan paths
@@ -2389,6 +2398,7 @@ namespace Universal_JukeBox {
                     FoldersToRemove.Add(Fld);
                 }
             }
+            Rdr.Close();
 
             if (FoldersToRemove.Count > 0) {
                 for (int i = 0; i < FoldersToRemove.Count; i++) {
@@ -2467,6 +2477,7 @@ namespace Universal_JukeBox {
             while(Rdr.Read()){
                 FoldersToDelete.Add((int)Rdr["ID"]);
             }
+            Rdr.Close();
             if (FoldersToDelete.Count > 0){
                 for (int i=0;i < FoldersToDelete.Count;i++){
                     // The ID list is built from integers read from the database, so it is joined

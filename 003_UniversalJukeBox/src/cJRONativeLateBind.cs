@@ -31,6 +31,8 @@ namespace Universal_JukeBox
             catch (Exception ex)
             {
                 cErrorHandler.ShowError(ex, "cJRONativeLateBind");
+                if (objJRO != null && Marshal.IsComObject(objJRO))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objJRO);
                 return false;
             }
             try

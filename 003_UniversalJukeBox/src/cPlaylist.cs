@@ -96,7 +96,7 @@ namespace Universal_JukeBox
                     switch (index)
                     {
                         case 0:
-                            disp = "bytes";
+                            disp = Size.ToString("#,0") + " bytes";
                             break;
                         case 1:
                             retnum = (Size / 1024);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Collections;
+using System.Security.Cryptography;
 
 namespace Universal_JukeBox
 {
@@ -134,6 +135,10 @@ namespace Universal_JukeBox
     public bool MasterMode = false; // Client/Server mode
     public string CopyToFolder = ""; // Path of drop-destination for files sent from external applications
     public int RadioStationIndex = -1; // the selected radio station when the app was closed
+    /// <summary>
+    /// The party-mode password as HashPassword makes it, so the settings file holds no plain
+    /// password; empty when none is set.
+    /// </summary>
     public string Password = "";
     /// <summary>
     /// May be set to null through the property. SaveSettings then writes a count of 0, and
@@ -194,6 +199,33 @@ namespace Universal_JukeBox
       }
     }
 
+
+    /// <summary>
+    /// "PBKDF2$", the Base64 of a random 16-byte salt, "$" and the Base64 of the 32-byte PBKDF2
+    /// (HMAC-SHA256, 10000 rounds) of Plain; an empty password stays empty.
+    /// </summary>
+    public static string HashPassword(string Plain)
+    {
+      if (Plain.Length == 0) return "";
+      byte[] Salt = new byte[16];
+      using (RandomNumberGenerator Rng = RandomNumberGenerator.Create()) Rng.GetBytes(Salt);
+      return HashPassword(Plain, Salt);
+    }
+
+    private static string HashPassword(string Plain, byte[] Salt)
+    {
+      using (Rfc2898DeriveBytes Kdf = new Rfc2898DeriveBytes(Plain, Salt, 10000, HashAlgorithmName.SHA256))
+        return "PBKDF2$" + Convert.ToBase64String(Salt) + "$" + Convert.ToBase64String(Kdf.GetBytes(32));
+    }
+
+    /// <summary>
+    /// True when Plain is the password that Stored, made by HashPassword, was made from.
+    /// </summary>
+    public static bool PasswordMatches(string Plain, string Stored)
+    {
+      if (Stored.Length == 0) return Plain.Length == 0;
+      return HashPassword(Plain, Convert.FromBase64String(Stored.Split('$')[1])) == Stored;
+    }
 
     /// <summary>
     /// The music volume
@@ -904,6 +936,8 @@ namespace Universal_JukeBox
               PartyMode = Data.ReadBoolean();
 
               Password = Data.ReadString();
+              // A password that an earlier build saved as plain text is hashed as it is read.
+              if (Password.Length > 0 && !Password.StartsWith("PBKDF2$")) Password = HashPassword(Password);
               MasterMode = Data.ReadBoolean();
               // The finally block closes these again. Closing a closed reader or stream does
               // nothing, so this is harmless.

@@ -27,6 +27,8 @@ namespace Universal_JukeBox
                 Score.index_BASE = Math.Round(Convert.ToDouble(O["WinSPRLevel"]), 1);
                 ReturnList.Add(Score);
             }
+            c.Dispose();
+            s.Dispose();
             return ReturnList;
         }
 

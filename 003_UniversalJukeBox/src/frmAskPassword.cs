@@ -3,8 +3,9 @@ using System.Windows.Forms;
 namespace Universal_JukeBox
 {
     /// <summary>
-    /// Asks for the password. The dialog closes with OK only when the typed text equals
-    /// PasswordToAsk; a wrong password keeps it open, and Cancel closes it with Cancel.
+    /// Asks for the password. The dialog closes with OK only when the typed text is the password
+    /// that PasswordToAsk (Settings.Password) was made from; a wrong password keeps it open, and
+    /// Cancel closes it with Cancel.
     /// </summary>
     public partial class frmAskPassword : System.Windows.Forms.Form
     {
@@ -15,7 +16,7 @@ namespace Universal_JukeBox
         }
         private void cmdOK_Click(object sender, EventArgs e)
         {
-            if (txtPassword.Text == PasswordToAsk)
+            if (cSettings.PasswordMatches(txtPassword.Text, PasswordToAsk))
             {
                 this.DialogResult = DialogResult.OK;
                 Close();

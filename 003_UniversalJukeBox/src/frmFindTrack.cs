@@ -37,7 +37,8 @@ namespace Universal_JukeBox
             private void FindTrack(string TrackName)
             {
                 // A search equal to the previous one, ignoring case, returns at once, so pressing
-                // Enter or Search again with the same text does not re-query or refresh the list.
+                // Enter or Search again with the same text does not re-query or refresh the list;
+                // after a failed search the same text is searched again.
                 if(LastSearchString != null && LastSearchString.ToLower() == TrackName.ToLower())
                 {
                     return;
@@ -95,6 +96,7 @@ namespace Universal_JukeBox
                 }
                 catch
                 {
+                    LastSearchString = null;
                     MessageBox.Show("Error, please try again");
                 }
                 finally
@@ -380,6 +382,7 @@ namespace Universal_JukeBox
                 }
                 else
                 {
+                    frm.Dispose();
                     return;
                 }
                 frm.Dispose();
@@ -520,6 +523,7 @@ namespace Universal_JukeBox
                     ((frmMain)this.Owner).Settings.CopyToFolder = fbd.SelectedPath;
                     CopySelectedFiles();
                 }
+                fbd.Dispose();
 
             }
 
@@ -564,7 +568,7 @@ namespace Universal_JukeBox
                     }
                     else
                     {
-                        MessageBox.Show("The track '" + lstFiles.SelectedItems[0].SubItems[1].Text + "' already exists in the list. A track can only be in the list once!", "Problems!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show("The track '" + lstFiles.SelectedItems[0].SubItems[2].Text + "' already exists in the list. A track can only be in the list once!", "Problems!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     

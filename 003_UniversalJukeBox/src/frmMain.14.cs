@@ -237,7 +237,7 @@ namespace Universal_JukeBox
 			Pen NoVolPen = new Pen(ColorSchemes[Settings.ColorSchemeIndex].VolumeInActiveDotColor);
 			int VolY;
 			// Index 0 is drawn into picChannelA and every other index into picChannelB. A new
-			// bitmap is built each call and replaces the previous image.
+			// bitmap is built each call and replaces the previous image, which is released.
 			for (int i = 0; i < channel.Length; i++)
 			{
 				if (i == 0)
@@ -274,21 +274,25 @@ namespace Universal_JukeBox
 					}
 				}
 
-				gr.DrawRectangle(new Pen(
-					ColorSchemes[Settings.ColorSchemeIndex].VolumeBorderColor), 0, 0,
+				using (Pen BorderPen = new Pen(
+					ColorSchemes[Settings.ColorSchemeIndex].VolumeBorderColor)) gr.DrawRectangle(BorderPen, 0, 0,
 					bmp.Width - 1, bmp.Height - 1);
 
 				gr.Dispose();
 
 				if (i == 0)
 				{
+					if (picChannelA.Image != null) picChannelA.Image.Dispose();
 					picChannelA.Image = bmp;
 				}
 				else
 				{
+					if (picChannelB.Image != null) picChannelB.Image.Dispose();
 					picChannelB.Image = bmp;
 				}
 			}
+			HasVolPen.Dispose();
+			NoVolPen.Dispose();
 
 		}
 
@@ -586,6 +590,7 @@ namespace Universal_JukeBox
 						cmdSeekForward.Enabled = false;
 					}
 				}
+				frmAsk.Dispose();
 			}
 		}
 
@@ -660,7 +665,7 @@ namespace Universal_JukeBox
 				ti.Enabled = false;
 			}
 			ScanFolders(cFileSystem.ScanModes.smFilesDifferential, Paths, Recursive, false);
-			foreach (Control c in this.Controls)
+			foreach (Control c in dispPanel.Controls)
 			{
 				if (c is Button)
 				{
@@ -697,6 +702,7 @@ namespace Universal_JukeBox
 
 			int FileSize = 0;
 			bool DoCopy = false;
+			bool Exported = true;
 			string tgtPath = "";
 
 			var PLFileList = new System.Collections.ArrayList();
@@ -753,15 +759,10 @@ namespace Universal_JukeBox
 					FileInfo[] files = selDir.GetFiles();
 					if (files.Length > 0)
 					{
+						// Only the files of the same names as the exported ones are overwritten, below.
 						if (MessageBox.Show("The selected folder '" + selDir.FullName + "' is not empty!\n\nExisting files will be overwritten!\n\nContinue?",
 							"Overwrite?",
 							MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK) return;
-
-						//delete all:
-						foreach (FileInfo fil in files)
-						{
-							fil.Delete();
-						}
 					}
 				}
 				catch (Exception ex)
@@ -799,6 +800,10 @@ namespace Universal_JukeBox
 					// reuse the name without being copied again.
 					if (PLFileList.IndexOf(f.FileName) < 0)
 					{
+						// An existing file of that name is overwritten by the track, unless it is the
+						// track itself or the track is missing.
+						string Existing = Path.Combine(LastExportFolder, f.FileName);
+						if (File.Exists(Path.Combine(f.FolderPath, f.FileName)) && Path.GetFullPath(Existing) != Path.GetFullPath(Path.Combine(f.FolderPath, f.FileName))) File.Delete(Existing);
 						if (!CopyFileTo(Path.Combine(f.FolderPath, f.FileName),
 							LastExportFolder,
 							m_FileCopy_BufferSize,
@@ -806,9 +811,14 @@ namespace Universal_JukeBox
 							true,
 							ref tgtFileName))
 						{
+							Exported = false;
 							break;
 						}
-						if (frmCF.Aborted) break;
+						if (frmCF.Aborted)
+						{
+							Exported = false;
+							break;
+						}
 						// CopyFileTo returns the target name through tgtFileName. Only that file
 						// name is kept, because the list file stores names relative to its own
 						// folder.
@@ -833,7 +843,7 @@ namespace Universal_JukeBox
 
 				if (DoCopy)
 				{
-					TempStream = File.Open(Path.Combine(LastExportFolder, "filelist.ujl"), FileMode.OpenOrCreate);
+					TempStream = File.Open(Path.Combine(LastExportFolder, "filelist.ujl"), FileMode.Create);
 					FileWriter = new BinaryWriter(TempStream);
 					// List file layout: the playlist name with square brackets removed, an Int32
 					// count, then for each entry a name string and an Int32 size in bytes.
@@ -867,6 +877,7 @@ namespace Universal_JukeBox
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				Exported = false;
 			}
 			finally
 			{
@@ -880,8 +891,12 @@ namespace Universal_JukeBox
 				}
 			}
 
-			MessageBox.Show("Playlist successfully exported.", "Export successfully",
-				MessageBoxButtons.OK, MessageBoxIcon.Information);
+			// Success is reported only when every file was copied and the list file written.
+			if (Exported)
+			{
+				MessageBox.Show("Playlist successfully exported.", "Export successfully",
+					MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
 			this.Cursor = Cursors.Default;
 		}
 

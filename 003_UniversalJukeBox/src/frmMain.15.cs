@@ -115,9 +115,11 @@ namespace Universal_JukeBox
 					
 					// The whole frame is built off-screen first and copied to the form in a single
 					// draw.
+					gfx.Dispose();
 					gfx = e.Graphics;
 					
 					gfx.DrawImage(bmp, 0, 0);
+					bmp.Dispose();
 				}
 				catch (Exception ex) {
 					MessageBox.Show("Error drawings skin!" + "\n\n" + ex.Message);
@@ -131,14 +133,12 @@ namespace Universal_JukeBox
 			try {
 				HotKeyDialog = new frmHotkeyDefine();
 				
-				// The hotkey list is emptied before the dialog opens. RegisterHotkeys only runs
-				// when the dialog returns OK.
+				// The hotkey list is emptied before the dialog opens and filled again afterwards,
+				// from the new settings on OK and from the unchanged ones on Cancel.
 				HotKeys.Clear();
 				HotKeyDialog.ShowDialog(this);
 				
-				if (HotKeyDialog.DialogResult == DialogResult.OK) {
-					RegisterHotkeys();
-				}
+				RegisterHotkeys();
 			}
 			catch (Exception Ex) {
 				cErrorHandler.ShowError(Ex, "Universal_JukeBox.frmMain::defineHotkeysToolStripMenuItem_Click()");
@@ -169,8 +169,9 @@ namespace Universal_JukeBox
 			SysTray.BalloonTipIcon = ToolTipIcon.Info;
 			SysTray.BalloonTipTitle = "Universal JukeBox Now Playing:";
 			SysTray.BalloonTipText = TrackInfo;
-			// The handler is added on every call, so after n notices one balloon click calls
-			// RestoreFromTray n times.
+			// The handler is removed before it is added, so it is subscribed once however many
+			// notices are shown.
+			SysTray.BalloonTipClicked -= SysTray_BalloonTipClicked;
 			SysTray.BalloonTipClicked += SysTray_BalloonTipClicked;
 			SysTray.ShowBalloonTip(1000);
 		}
@@ -303,6 +304,7 @@ namespace Universal_JukeBox
 			if (WFQ.DialogResult == DialogResult.OK) {
 				Settings.WaveFormQuality = (double)WFQ.wfQ.Value;
 			}
+			WFQ.Dispose();
 		}
 
 		private void generateWaveformsToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -553,6 +555,7 @@ namespace Universal_JukeBox
 				// place of the new bitmap, since the on-form spectrum is not drawn then.
 				if ((this.WindowState == FormWindowState.Minimized)) {
 					FMODDisplay.DrawVisualization(ref system, ref picLCD, ref Visualization, true);
+					img.Dispose();
 					img = (System.Drawing.Bitmap)picLCD.Image;
 				}
 				else {
@@ -653,7 +656,7 @@ namespace Universal_JukeBox
 				
 				// Clears a strip from x = 155 to the right edge for the two mini VU meters, drawn
 				// 3 pixels apart.
-				gfx.FillRectangle(new SolidBrush(FMODDisplay.SpectrumBackColor), 155, 0, 158, 43);
+				using (SolidBrush BackBrush = new SolidBrush(FMODDisplay.SpectrumBackColor)) gfx.FillRectangle(BackBrush, 155, 0, 158, 43);
 				gfx.DrawImageUnscaled(picVU_MiniL.Image, 155, 0);
 				gfx.DrawImageUnscaled(picVU_MiniR.Image, 158, 0);
 				
@@ -735,6 +738,8 @@ namespace Universal_JukeBox
 					LCD.DrawBitmap(LCD_BUFFER_IMAGE, FMODDisplay.SpectrumBackColor, mnuLCD_TopMost.Checked);
 				}
 			}
+			// The frame drawn for this tick is released; picLCD's own image is left to picLCD.
+			if (img != picLCD.Image) img.Dispose();
 		}
 		
 		private string GetLCDLine(int Index)

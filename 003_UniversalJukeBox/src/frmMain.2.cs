@@ -163,6 +163,8 @@ namespace Universal_JukeBox
                 g.DrawString(Loop.ToString(), f, Brushes.White, Loop * w + 1, w * 2.8f);
             }
             g.Dispose();
+            f.Dispose();
+            if (picExVu.Image != null) picExVu.Image.Dispose();
             picExVu.Image = Bmp;
         }
 
@@ -491,6 +493,7 @@ namespace Universal_JukeBox
             {
                 System.Windows.Forms.MessageBox.Show("Error!  You are using an old version of FMOD " + version.ToString("X") + ".  This program requires " + FMOD.VERSION.number.ToString("X") + ".");
                 Application.Exit();
+                return;
             }
 
             // Two channels are reserved, matching the two sound/channel slots that crossfading
@@ -838,20 +841,20 @@ namespace Universal_JukeBox
                         }
                     }
                 }
+            }
 
-                // Whatever is still in the primary slot (after any swap) is stopped and released
-                // before the new stream is created into it.
-                if (sound[_PrimaryChannelIndex] != null)
+            // Whatever is still in the primary slot (after any swap) is stopped and released
+            // before the new stream, or CD track, is created into it.
+            if (sound[_PrimaryChannelIndex] != null)
+            {
+
+                if (channel[_PrimaryChannelIndex] != null)
                 {
-
-                    if (channel[_PrimaryChannelIndex] != null)
-                    {
-                        channel[_PrimaryChannelIndex].stop();
-                        channel[_PrimaryChannelIndex] = null;
-                    }
-                    sound[_PrimaryChannelIndex].release();
-                    sound[_PrimaryChannelIndex] = null;
+                    channel[_PrimaryChannelIndex].stop();
+                    channel[_PrimaryChannelIndex] = null;
                 }
+                sound[_PrimaryChannelIndex].release();
+                sound[_PrimaryChannelIndex] = null;
             }
 
             FMOD.RESULT result;
@@ -866,11 +869,17 @@ namespace Universal_JukeBox
 
                 // The drive part is everything before the first backslash, e.g. "D:". The CD is
                 // opened only when the drive changes; otherwise the cached cdsound is reused for
-                // its subsounds.
+                // its subsounds. A drive that fails to open is not kept, so the next track tries
+                // it again.
                 if (cdPath != Path.Substring(0, Path.IndexOf(@"\")))
                 {
                     cdPath = Path.Substring(0, Path.IndexOf(@"\"));
                     result = system.createSound(cdPath, MODE._2D | MODE.SOFTWARE | MODE.CREATESTREAM | MODE.OPENONLY, ref cdsound);
+                    if (ERRCHECK(result, Path))
+                    {
+                        cdPath = "";
+                        return false;
+                    }
                 }
 
                 result = cdsound.getSubSound(I, ref sound[_PrimaryChannelIndex]);

@@ -89,7 +89,11 @@ namespace Universal_JukeBox
             ToolStripItem TI;
             System.Drawing.Graphics G;
             Resizer res;
+            // The items of the last opening and their images are released as the menu is rebuilt.
+            ToolStripItem[] OldItems = new ToolStripItem[mnuRadio.DropDownItems.Count];
+            mnuRadio.DropDownItems.CopyTo(OldItems, 0);
             mnuRadio.DropDownItems.Clear();
+            foreach (ToolStripItem Old in OldItems) { if (Old.Image != null) Old.Image.Dispose(); Old.Dispose(); }
             TI = mnuRadio.DropDownItems.Add("Edit Radio Stations...");
             TI.Tag = -2;
             TI.Image = Universal_JukeBox.Properties.Resources.edit_radio.ToBitmap();

@@ -199,11 +199,9 @@ namespace Universal_JukeBox
             cFolder clsFolder;
             List<cFile> Files;
 
-            // This guard runs in playlist mode too, so a playlist cannot go back when no folder
-            // has been recorded.
-            if (this.Settings.LastFolderID.Length == 0) return;
             if (!this.Settings.PlayingFromPlaylist)
             {
+                if (this.Settings.LastFolderID.Length == 0) return;
                 clsFolder = clsFileSystem.GetDBFolder(this.Settings.LastFolderID, this.Con);
                 if (clsFolder == null) return;
                 Files = clsFolder.GetDBFiles(m_FileListSort, false, this.Con);
@@ -343,7 +341,7 @@ namespace Universal_JukeBox
                     if (_WaveForm != null && !this.BW.IsBusy)
                     {
                         System.Drawing.Color elapsedColor = System.Drawing.Color.FromArgb(180, this.ColorSchemes[this.Settings.ColorSchemeIndex].SeekBarElapsedColor);
-                        g.FillRectangle(new SolidBrush(elapsedColor), elapsedRect);
+                        using (SolidBrush elapsedBrush = new SolidBrush(elapsedColor)) g.FillRectangle(elapsedBrush, elapsedRect);
                     }
                     else if (this.BW.IsBusy)
                     {
@@ -363,11 +361,12 @@ namespace Universal_JukeBox
                         SizeF busySize = g.MeasureString(busyText, busyFont);
                         PointF busyPoint = new PointF(this.PosPanel.Width / 2f - busySize.Width / 2f, this.PosPanel.Height / 2 - busySize.Height / 2f);
                         g.DrawString(busyText, busyFont, Brushes.White, busyPoint);
-                        g.FillRectangle(new SolidBrush(elapsedColor), elapsedRect);
+                        busyFont.Dispose();
+                        using (SolidBrush elapsedBrush = new SolidBrush(elapsedColor)) g.FillRectangle(elapsedBrush, elapsedRect);
                     }
                     else
                     {
-                        g.FillRectangle(new SolidBrush(this.ColorSchemes[this.Settings.ColorSchemeIndex].SeekBarElapsedColor), elapsedRect);
+                        using (SolidBrush elapsedBrush = new SolidBrush(this.ColorSchemes[this.Settings.ColorSchemeIndex].SeekBarElapsedColor)) g.FillRectangle(elapsedBrush, elapsedRect);
                     }
                     g.DrawLine(seekPen, elapsedRect.Right - 1, elapsedRect.Top, elapsedRect.Right - 1, elapsedRect.Bottom);
                 }
@@ -376,8 +375,10 @@ namespace Universal_JukeBox
                 borderRect.Y = 0;
                 borderRect.Width = this.PosPanel.Width - 1;
                 borderRect.Height = this.PosPanel.Height - 1;
-                g.DrawRectangle(new Pen(this.ColorSchemes[this.Settings.ColorSchemeIndex].SeekBarBorderColor), borderRect);
+                using (Pen borderPen = new Pen(this.ColorSchemes[this.Settings.ColorSchemeIndex].SeekBarBorderColor)) g.DrawRectangle(borderPen, borderRect);
                 g.Dispose();
+                seekPen.Dispose();
+                if (this.PosPanel.Image != null) this.PosPanel.Image.Dispose();
                 this.PosPanel.Image = bmp;
             }
 
@@ -498,7 +499,7 @@ namespace Universal_JukeBox
                             this.pauseButton.ForeColor = System.Drawing.Color.Black;
                             this.pauseButton.Font = new System.Drawing.Font(this.pauseButton.Font, FontStyle.Regular);
                         }
-                        this.SetSpectrumTimer(true);
+                        this.SetSpectrumTimer(playing);
                     }
                     else
                     {
@@ -957,10 +958,9 @@ namespace Universal_JukeBox
                 {
                     do
                     {
-                        // Playlists are picked by drawing a number from 1 to Count. This assumes
-                        // the playlist IDs run 1..Count with no gaps; the redraw loop makes sure
-                        // the pick differs from the current ID.
-                        newID = this._RandomObj.Next(1, Playlists.Count + 1);
+                        // A playlist is drawn from the list, so IDs with gaps are no problem; the
+                        // redraw loop makes sure the pick differs from the current ID.
+                        newID = Playlists[this._RandomObj.Next(Playlists.Count)].PlaylistID;
                     }
                     while (newID == this.Settings.LastPlaylistID);
                 }
@@ -1105,23 +1105,28 @@ namespace Universal_JukeBox
             }
 
             cFile tempFile;
+            // The track playing now is skipped only while another unplayed track is left; when it
+            // is the only one left, it is picked again rather than drawing for ever.
+            bool OtherLeft;
             if (this.Settings.PlayingFromPlaylist)
             {
+                OtherLeft = Files.Exists(f => f.FileName != this.Settings.LastFileID && m_Random_PlayedTracks.IndexOf(f.ID.ToString()) < 0);
                 do
                 {
                     // With only one file the loop condition is false, so that single file is
                     // picked again, even if it was just played.
                     tempFile = Files[this._RandomObj.Next(Files.Count)];
                 }
-                while (Files.Count > 1 && (tempFile.FileName == this.Settings.LastFileID || m_Random_PlayedTracks.IndexOf(tempFile.ID.ToString()) > -1));
+                while (Files.Count > 1 && ((OtherLeft && tempFile.FileName == this.Settings.LastFileID) || m_Random_PlayedTracks.IndexOf(tempFile.ID.ToString()) > -1));
             }
             else
             {
+                OtherLeft = Files.Exists(f => f.FileName != this.Settings.LastFileID && m_Random_PlayedTracks.IndexOf(f.FileName) < 0);
                 do
                 {
                     tempFile = Files[this._RandomObj.Next(Files.Count)];
                 }
-                while (Files.Count > 1 && (tempFile.FileName == this.Settings.LastFileID || m_Random_PlayedTracks.IndexOf(tempFile.FileName) > -1));
+                while (Files.Count > 1 && ((OtherLeft && tempFile.FileName == this.Settings.LastFileID) || m_Random_PlayedTracks.IndexOf(tempFile.FileName) > -1));
             }
 
             HandleFileSelect(tempFile.FolderPath, tempFile.FileName, false, tempFile.ID, true);

@@ -32,10 +32,11 @@ namespace Universal_JukeBox
                 saveFileDialog1.Filter = "Radio Stations|*.ujr";
                 saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 DialogResult DR = saveFileDialog1.ShowDialog();
-                // If the save dialog is cancelled, the method returns early, so frmRIE is not
-                // disposed on this path.
+                // If the save dialog is cancelled, the method returns early, after disposing
+                // frmRIE.
                 if (DR != DialogResult.OK)
                 {
+                    frmRIE.Dispose();
                     return;
                 }
 

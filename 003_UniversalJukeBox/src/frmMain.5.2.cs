@@ -16,12 +16,14 @@ namespace Universal_JukeBox
             DialogResult DR = FD.ShowDialog();
             if (DR != DialogResult.OK)
             {
+                FD.Dispose();
                 return;
             }
             frmRadioImportExport frmRIE = new frmRadioImportExport();
             frmRIE.Text = "Import Radio Stations";
             frmRIE.cmdOK.Text = "Import";
             frmRIE.RadioStations = cRadioHelper.LoadRadioStations(FD.FileName);
+            FD.Dispose();
             frmRIE.ShowDialog(this);
             if (frmRIE.DialogResult == DialogResult.OK)
             {

@@ -332,9 +332,11 @@ namespace Universal_JukeBox
                 {
                     ResetRandomToCurrentPlaylist(false);
                     m_Random_PlayedTracks = new ArrayList();
-                    // The reset clears the playlist id to -1, so it is set again after the reset,
-                    // not before.
+                    // The reset clears the playlist id to -1 and the folder and file ids to "", so
+                    // they are set again after the reset, not before.
                     m_Random_PlayedTracksPlayListID = Settings.LastPlaylistID;
+                    Settings.LastFolderID = FolderID;
+                    Settings.LastFileID = FileID;
                     m_Random_PlayedTracks.Add(PlaylistFileID.ToString());
                 }
 
@@ -987,6 +989,7 @@ namespace Universal_JukeBox
             }
             else
             {
+                frm.Dispose();
                 return;
             }
 
@@ -1072,6 +1075,7 @@ namespace Universal_JukeBox
             }
             else
             {
+                frm.Dispose();
                 return;
             }
 

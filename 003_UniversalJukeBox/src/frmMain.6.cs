@@ -225,6 +225,7 @@ namespace Universal_JukeBox
                     }
                 }
             }
+            frmPlaylists.Dispose();
         }
         private void ctxPlaylist_Opening(object sender, CancelEventArgs e)
         {
@@ -390,7 +391,7 @@ namespace Universal_JukeBox
                 string TempPath = Path.Combine(Path.GetTempPath(),
                  Path.GetFileNameWithoutExtension(m_DatabasePath) + "_cTmp" + Path.GetExtension(m_DatabasePath));
                 // A temp file left over from an earlier run is removed first; if it cannot be
-                // deleted the compact is abandoned and the connection stays closed.
+                // deleted the compact is abandoned and the connection is reopened.
                 if (File.Exists(TempPath))
                 {
                     try
@@ -400,6 +401,7 @@ namespace Universal_JukeBox
                     catch (Exception e)
                     {
                         MessageBox.Show("Unable to delete temp-file before compacting\n" + e.Message);
+                        OpenCon();
                         return;
                     }
                 }
@@ -476,6 +478,7 @@ namespace Universal_JukeBox
         {
             frmFMODProperties frm = new frmFMODProperties();
             frm.ShowDialog(this);
+            frm.Dispose();
             DrawPosBar();
             UpdateVolumeBar();
         }
@@ -589,17 +592,16 @@ namespace Universal_JukeBox
                     case "hkseekforward": SeekForward(2);
                         break;
                     // One volume step is 4 pixels of the volume bar, e.g. a 100-pixel bar gives a
-                    // step of 0.04; the check comes before the step, so the result can go slightly
-                    // below 0 or above 1.
+                    // step of 0.04; the result is kept within 0 and 1.
                     case "hkvolumedown": if (Settings.Volume > 0)
                         {
-                            Settings.Volume -= (1f / picVol.Height * 4);
+                            Settings.Volume = Math.Max(0f, Settings.Volume - (1f / picVol.Height * 4));
                             SetVolume(Settings.Volume);
                         }
                         break;
                     case "hkvolumeup": if (Settings.Volume < 1f)
                         {
-                            Settings.Volume += (1f / picVol.Height * 4);
+                            Settings.Volume = Math.Min(1f, Settings.Volume + (1f / picVol.Height * 4));
                             SetVolume(Settings.Volume);
                         }
                         break;
@@ -622,18 +624,15 @@ namespace Universal_JukeBox
         }
         private void defineHotkeysToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Hotkeys are unregistered before the dialog opens and registered again only on OK, so
-            // Cancel leaves them all unregistered.
+            // Hotkeys are unregistered before the dialog opens and registered again afterwards,
+            // from the new settings on OK and from the unchanged ones on Cancel.
             frmHotkeyDefine frm = null;
             try
             {
                 frm = new frmHotkeyDefine();
                 UnregisterHotkeys();
                 frm.ShowDialog(this);
-                if (frm.DialogResult == DialogResult.OK)
-                {
-                    RegisterHotkeys();
-                }
+                RegisterHotkeys();
             }
             catch (Exception ex)
             {
@@ -714,12 +713,15 @@ namespace Universal_JukeBox
                 }
 
             }
-            gp.DrawRectangle(new Pen(ColorSchemes[Settings.ColorSchemeIndex].VolumeBorderColor), 0, 0, picVol.Width - 1, picVol.Height - 1);
+            using (Pen BorderPen = new Pen(ColorSchemes[Settings.ColorSchemeIndex].VolumeBorderColor)) gp.DrawRectangle(BorderPen, 0, 0, picVol.Width - 1, picVol.Height - 1);
             gp.Dispose();
+            pen1.Dispose();
+            pen2.Dispose();
+            if (picVol.Image != null) picVol.Image.Dispose();
             picVol.Image = img;
-            // The clamp to 0..100 affects only the label position, because the bar is already
+            // The clamp to 0..Height affects only the label position, because the bar is already
             // drawn.
-            if (mypos > 100) mypos = 100;
+            if (mypos > picVol.Height) mypos = picVol.Height;
             if (mypos < 0) mypos = 0;
             if (VisualizeVolume)
             {
@@ -939,14 +941,15 @@ namespace Universal_JukeBox
                         {
                             if (scanpath.Substring(0, path.Length).ToLower() == path.ToLower())
                             {
-                                res[res.IndexOf(scanpath)] = path;
+                                // The first path under it is replaced by it, and any further one,
+                                // met once path stands in the list, is dropped.
+                                if (found) res.Remove(scanpath); else res[res.IndexOf(scanpath)] = path;
                                 goto repeat;
                             }
                         }
                         else
                         {
                             found = true;
-                            break;
                         }
                     }
                 }
@@ -969,6 +972,7 @@ namespace Universal_JukeBox
                     DefineScanFoldersAndScan();
                 }
             }
+            frmFolders.Dispose();
         }
         #endregion
 

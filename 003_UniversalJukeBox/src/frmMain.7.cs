@@ -8,7 +8,7 @@ namespace Universal_JukeBox
         /// <summary>
         /// Redraws the cached waveform with the current colour scheme and panel size. It is skipped
         /// while minimized, since the panel size may not be usable then. Errors are ignored, so the
-        /// previous image stays.
+        /// previous image stays, and the cursor is set back.
         /// </summary>
         private void CheckAndUpdateWaveForm()
         {
@@ -28,6 +28,7 @@ namespace Universal_JukeBox
             }
             catch
             {
+                this.Cursor = Cursors.Default;
             }
 
         }

@@ -62,11 +62,19 @@ namespace Universal_JukeBox
                     {
                         Bmp = _WaveForm.DisplayWaveForm(Bmp.Width, Bmp.Height, Settings.LastFilePath, ColorSchemes[Settings.ColorSchemeIndex].SeekBarBackgroundColor, ColorSchemes[Settings.ColorSchemeIndex].SeekBarWaveFormA, ColorSchemes[Settings.ColorSchemeIndex].SeekBarWaveFormB, showWavePressureVisualizationToolStripMenuItem.Checked, Settings.WaveFormQuality, _FadeMode);
                     }
+                    else
+                    {
+                        _WaveForm = null;
+                        Bmp = null;
+                    }
                 }
                 _WaveFormImage = Bmp;
             }
             catch (Exception)
             {
+                // A failed waveform leaves neither the unfilled one nor the last track's image.
+                _WaveForm = null;
+                _WaveFormImage = null;
             }
         }
 

@@ -20,7 +20,7 @@ namespace Universal_JukeBox
         private void cmdOK_Click(object sender, EventArgs e)
         {
             cSettings Settings = ((frmMain)this.Owner).Settings;
-            if (txtOldPassword.Text != Settings.Password)
+            if (!cSettings.PasswordMatches(txtOldPassword.Text, Settings.Password))
             {
                 MessageBox.Show("The current password is wrong!", "Wrong password", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtOldPassword.Focus();
@@ -32,7 +32,7 @@ namespace Universal_JukeBox
                 txtConfirmPassword.Focus();
                 return;
             }
-            Settings.Password = txtNewPassword.Text;
+            Settings.Password = cSettings.HashPassword(txtNewPassword.Text);
             this.DialogResult = DialogResult.OK;
             Close();
         }

@@ -28,6 +28,10 @@ namespace Universal_JukeBox
 
         private void cmbRadioStations_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Removing the selected station leaves no selection for a moment, and nothing to show.
+            if (cmbRadioStations.SelectedIndex < 0)
+                return;
+
             // Guard flag: while the lists are rebuilt for the newly selected station, setting
             // Checked on each genre item raises ItemChecked, and without this flag that handler
             // would rebuild the station's Genres list from a half-updated list view.
@@ -191,8 +195,8 @@ namespace Universal_JukeBox
                 RadioStations.RemoveAt(cmbRadioStations.SelectedIndex);
                 cmbRadioStations.Items.RemoveAt(cmbRadioStations.SelectedIndex);
                 // After removal, selection falls back to the first station rather than the
-                // neighbour; with none left the lists are cleared by hand because no
-                // SelectedIndexChanged will fire.
+                // neighbour; with none left the lists are cleared by hand because
+                // SelectedIndexChanged shows nothing without a selection.
                 if (cmbRadioStations.Items.Count > 0)
                     cmbRadioStations.SelectedIndex = 0;
                 else
@@ -203,6 +207,8 @@ namespace Universal_JukeBox
                     }
                     lstNoWords.Items.Clear();
                     lstYear.Items.Clear();
+                    lstSelGenres.Items.Clear();
+                    picLogo.Image = null;
                 }
                 SetEnabledState();
             }
@@ -309,8 +315,11 @@ namespace Universal_JukeBox
             {
                 // The chosen file is scaled to the picture box size, so the stored logo is always
                 // 58 by 48 pixels regardless of the source image.
-                Resizer r = new Resizer(new Bitmap(dlg.FileName));
+                Bitmap Source = new Bitmap(dlg.FileName);
+                Resizer r = new Resizer(Source);
                 picLogo.Image = r.GetBitmap(picLogo.Width, picLogo.Height, true, SmoothingMode.HighQuality, InterpolationMode.HighQualityBilinear, CompositingQuality.HighQuality, ImageFormat.Jpeg, 100);
+                // The file is not kept open once the logo is made from it.
+                Source.Dispose();
                 RadioStations[cmbRadioStations.SelectedIndex].StationLogo = (Bitmap)picLogo.Image;
                 // Remembered so the next Load starts in the folder of the last chosen logo.
                 _LastRadioIconPath = System.IO.Path.GetDirectoryName(dlg.FileName);
@@ -361,6 +370,9 @@ namespace Universal_JukeBox
 
         private void cmdCheckCount_Click(object sender, EventArgs e)
         {
+            if (cmbRadioStations.SelectedIndex < 0)
+                return;
+
             UpdateStatus();
         }
 

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using JB::System.Data.OleDb;
@@ -65,6 +66,7 @@ namespace JukeBox.Tests
             Tag(Path.Combine(music, "one.wav"), "Wave Title", "Wave Artist", "Wave Album", 1999, "Rock", 3);
             WriteMp3(Path.Combine(music, "two.mp3"));
             Tag(Path.Combine(music, "two.mp3"), "Mpeg Title", "Mpeg Artist", "Mpeg Album", 2005, "Jazz", 7);
+            TestFiles.WriteWav(Path.Combine(music, "three.wav"), 1, 1, 440, t => 0.5);
 
             using (OleDbConnection con = TestFiles.NewDatabase(m_Dir))
             {
@@ -79,7 +81,10 @@ namespace JukeBox.Tests
                 r.Close();
                 Assert.Equal(new[] {
                     "one.wav|Wave Title|Wave Artist|Wave Album|1999|Rock|3|00:00:02",
+                    "three.wav|three|||0||0|00:00:01",
                     "two.mp3|Mpeg Title|Mpeg Artist|Mpeg Album|2005|Jazz|7|00:00:01" }, rows.ToArray());
+                // An excluded word is looked for in the tags, the untagged file's empty ones too.
+                Assert.Equal(new[] { "three.wav", "two.mp3" }, fs.GetDBFilesWithFilter("-wave", "", true, con).Select(f => f.FileName).ToArray());
                 Assert.Equal(2000d, (double)new OleDbCommand("SELECT attDuration FROM TAB_FILES WHERE FileName = 'one.wav'", con).ExecuteScalar());
                 Assert.Equal(music, (string)new OleDbCommand("SELECT FolderPath FROM TAB_FOLDERS", con).ExecuteScalar());
             }
@@ -99,6 +104,18 @@ namespace JukeBox.Tests
                 Assert.Equal(Path.Combine(music, "broken.wav"), Assert.Single(fs.FileErrors).FilePath);
                 Assert.Equal(0L, Convert.ToInt64(new OleDbCommand("SELECT COUNT(*) FROM TAB_FILES", con).ExecuteScalar()));
             }
+        }
+
+        [Fact]
+        public void PluginThatIsNoAssemblyIsLoggedAndTheBuiltInHandlerServes()
+        {
+            string plugins = Path.Combine(m_Dir, "plugins");
+            Directory.CreateDirectory(plugins);
+            File.WriteAllText(Path.Combine(plugins, "broken.upa"), "not an assembly");
+            List<FI_PlugIn.iAttributeHandler> loaded = null;
+            Assert.Equal(1, TestFiles.RunClosingMessageBoxes(() => loaded = new cFileSystem().Load_iA_Plugins(plugins)));
+            Assert.IsType<cAttributeHandler>(Assert.Single(loaded));
+            Assert.Contains("broken.upa", File.ReadAllText(Path.Combine(plugins, "errors.log")));
         }
 
         [Fact]

@@ -3,6 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using JB::System.Data.OleDb;
 using Universal_JukeBox;
 using Xunit;
@@ -60,7 +62,9 @@ namespace JukeBox.Tests
             File.WriteAllText(Path.Combine(album, "notes.txt"), "x");
 
             Assert.True(m_FS.ScanPath(Path.Combine(m_Dir, "scan"), "*.mp3;*.wav", true, con, cFileSystem.ScanModes.smComplete));
-            // A differential rescan skips the unchanged files.
+            // A differential rescan skips the unchanged files and stores a changed one again,
+            // without counting it twice in the folder's totals.
+            File.SetLastWriteTime(Path.Combine(album, "one.mp3"), DateTime.Now.AddHours(1));
             m_FS.ScanPath(Path.Combine(m_Dir, "scan"), "*.mp3;*.wav", true, con, cFileSystem.ScanModes.smFilesDifferential);
 
             List<cFolder> folders = m_FS.GetDBFolders("", false, con);
@@ -126,6 +130,8 @@ namespace JukeBox.Tests
             Assert.Equal(new[] { "alive.mp3", "blue.mp3", "stone.mp3" }, names("rock, jazz"));
             Assert.Equal(new[] { "blue.mp3", "stone.mp3" }, names("rock,blue,-live"));
             Assert.Equal(new[] { "alive.mp3" }, names("+rock,+home"));
+            Assert.Equal(new[] { "blue.mp3", "stone.mp3" }, names("-live"));
+            Assert.Empty(names(""));
             // Without wildcards a word must match a whole value.
             Assert.Empty(m_FS.GetDBFilesWithFilter("roc", "", false, con));
         }
@@ -150,6 +156,59 @@ namespace JukeBox.Tests
             }
             Assert.False(m_FS.GetRandomTrack(new[] { "Pop" }, "", ref file, null, con));
             Assert.Null(file);
+        }
+
+        /// <summary>
+        /// Check Count in the station editor: the genre and its excluded word, then words with an
+        /// empty one between two commas, and nothing at all without a station. Removing both
+        /// stations leaves nothing of the last one shown.
+        /// </summary>
+        [Fact]
+        public void RadioEditorCountsTheSelectedStationsTracks()
+        {
+            OleDbConnection con = m_Con = TestFiles.NewDatabase(m_Dir);
+            AddLibrary(con);
+            cRadioStation rock = new cRadioStation();
+            rock.StationName = "Rock";
+            rock.Genres.Add("Rock");
+            rock.NoWords.Add("-alive.mp3");
+            rock.StationLogo = new System.Drawing.Bitmap(4, 4);
+            cRadioStation titles = new cRadioStation();
+            titles.StationName = "Titles";
+            titles.SearchCriteria = "Blue Note,,Stone Song";
+            frmMain main = new frmMain();
+            main.Con = con;
+            foreach (List<cRadioStation> stations in new[] { new List<cRadioStation> { rock, titles }, new List<cRadioStation>() })
+            {
+                frmRadioSchemes frm = new frmRadioSchemes();
+                frm.RadioStations = stations;
+                frm.Owner = main;
+                frm.Show();
+                Func<string, object> field = name => typeof(frmRadioSchemes).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                Button check = (Button)field("cmdCheckCount");
+                ToolStripItem status = (ToolStripItem)field("txtStatus");
+                string before = status.Text;
+                check.PerformClick();
+                if (stations.Count > 0)
+                {
+                    Assert.StartsWith("1 tracks", status.Text);
+                    ((ComboBox)field("cmbRadioStations")).SelectedIndex = 1;
+                    check.PerformClick();
+                    Assert.StartsWith("2 tracks", status.Text);
+                    Button remove = (Button)field("cmdRemoveRadioStation");
+                    TestFiles.RunAnsweringMessageBoxes("Yes", remove.PerformClick);
+                    TestFiles.RunAnsweringMessageBoxes("Yes", remove.PerformClick);
+                    Assert.Empty(stations);
+                    Assert.Equal(0, ((ListBox)field("lstSelGenres")).Items.Count);
+                    Assert.Null(((PictureBox)field("picLogo")).Image);
+                }
+                else
+                {
+                    Assert.Equal(before, status.Text);
+                }
+                frm.Dispose();
+            }
+            main.Dispose();
         }
 
         [Fact]

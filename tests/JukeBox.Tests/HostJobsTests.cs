@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using Universal_JukeBox;
 using vbAccelerator.Components.HotKey;
@@ -38,6 +39,24 @@ namespace JukeBox.Tests
                 frm.Settings.Volume = 1f;
                 PressKey(frm, Keys.F9);
                 Assert.Equal(1f, frm.Settings.Volume);
+            }
+        }
+
+        [Fact]
+        public void HotKeysStillWorkAfterTheHotKeyDialogIsCancelled()
+        {
+            using (frmMain frm = new frmMain())
+            {
+                frm.Settings.HotKeys.Clear();
+                frm.Settings.HotKeys.Add(new HotKey("hkVolumeUp", Keys.F9, HotKey.HotKeyModifiers.None));
+                frm.HotKeys.Add(frm.Settings.HotKeys[0]);
+                frm.Settings.Volume = 0.5f;
+
+                MethodInfo edit = typeof(frmMain).GetMethod("editHotkeysToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.Equal(1, TestFiles.RunClosingForms("frmHotkeyDefine", () => edit.Invoke(frm, new object[] { null, EventArgs.Empty })));
+
+                Assert.True(PressKey(frm, Keys.F9));
+                Assert.True(frm.Settings.Volume > 0.5f);
             }
         }
     }

@@ -1,8 +1,10 @@
 extern alias JB;
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using JB::System.Data.OleDb;
 using Universal_JukeBox;
@@ -127,10 +129,82 @@ namespace JukeBox.Tests
                 main.CopyPlayingFile();
             }
 
-            Assert.Equal(1000, new FileInfo(Path.Combine(dst, "a.wav")).Length);
+            Assert.Equal(new FileInfo(Path.Combine(src, "a.wav")).Length, new FileInfo(Path.Combine(dst, "a.wav")).Length);
             Assert.True(File.Exists(Path.Combine(dst, "empty.wav")));
             Assert.Equal("old", File.ReadAllText(Path.Combine(dst, "b.wav")));
             Assert.Empty(main.OwnedForms);
+        }
+
+        /// <summary>
+        /// Exports the playlist with its files into dst, answering each dialog as a user who goes
+        /// on: Yes, the folder, OK; No when a copy fails. Gives the captions of the message boxes.
+        /// </summary>
+        List<string> Export(frmMain main, string dst)
+        {
+            typeof(frmMain).GetField("LastExportFolder", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, dst);
+            List<string> captions = new List<string>();
+            Timer t = new Timer();
+            t.Interval = 50;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.GetType().Name.Contains("MessageBox") && f.Text != "Browse For Folder") continue;
+                    if (f.GetType().Name.Contains("MessageBox")) captions.Add(f.Text);
+                    string answer = f.Text == "Error" ? "No" : "Yes";
+                    foreach (Button b in f.Controls.OfType<Button>().Where(b => b.Text.Replace("&", "") == answer || b.Text == "OK"))
+                    {
+                        b.PerformClick();
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            typeof(frmMain).GetMethod("GenerateImportFileForSelectedPlaylist", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+            t.Stop();
+            t.Dispose();
+            return captions;
+        }
+
+        [Fact]
+        public void ExportCopiesThePlaylistOverFilesOfTheSameNameAndTellsOnlyOfAWholeExport()
+        {
+            string src = Path.Combine(m_Dir, "src");
+            string dst = Path.Combine(m_Dir, "dst");
+            Directory.CreateDirectory(src);
+            Directory.CreateDirectory(dst);
+            TestFiles.WriteWav(Path.Combine(src, "a.wav"), 1, 0.1, 440, x => 0.5);
+            TestFiles.WriteWav(Path.Combine(src, "b.wav"), 1, 0.1, 440, x => 0.5);
+            File.WriteAllText(Path.Combine(dst, "a.wav"), "old");
+            File.WriteAllText(Path.Combine(dst, "keep.txt"), "mine");
+            OleDbConnection con = TestFiles.NewDatabase(m_Dir);
+            frmMain main = new frmMain();
+            main.Con = con;
+            cFileSystem fs = new cFileSystem(true);
+            Assert.True(fs.ScanPath(src, "*.wav", false, con, cFileSystem.ScanModes.smComplete));
+            int pl = fs.AddPlaylist("Mix", con);
+            fs.AddTrackToPlayList(pl, "a.wav", src, -1, con);
+            fs.AddTrackToPlayList(pl, "b.wav", src, -1, con);
+            main.LoadPlaylists();
+            ListView lists = (ListView)typeof(frmMain).GetField("lstPlayLists", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            // The list's selection, as the user's click makes it, needs its window.
+            Assert.NotEqual(IntPtr.Zero, lists.Handle);
+            lists.Items.Cast<ListViewItem>().First(i => (int)i.Tag == pl).Selected = true;
+
+            Assert.Contains("Export successfully", Export(main, dst));
+            Assert.Equal("mine", File.ReadAllText(Path.Combine(dst, "keep.txt")));
+            Assert.Equal(new FileInfo(Path.Combine(src, "a.wav")).Length, new FileInfo(Path.Combine(dst, "a.wav")).Length);
+            Assert.Equal(new[] { "a.wav", "b.wav", "filelist.ujl", "keep.txt" }, Directory.GetFiles(dst).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+
+            // A track that cannot be copied, and the user stops: no success is told, and the
+            // copy of it exported before is kept.
+            File.Delete(Path.Combine(src, "b.wav"));
+            List<string> captions = Export(main, dst);
+            Assert.Contains("Error", captions);
+            Assert.DoesNotContain("Export successfully", captions);
+            Assert.True(File.Exists(Path.Combine(dst, "b.wav")));
+            con.Close();
+            main.Dispose();
         }
 
         [Fact]

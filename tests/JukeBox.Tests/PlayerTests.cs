@@ -3,6 +3,9 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
+using System.Collections.Generic;
+using System.Linq;
 using JB::System.Data.OleDb;
 using Universal_JukeBox;
 using Xunit;
@@ -97,8 +100,11 @@ namespace JukeBox.Tests
             // draws it on the time display.
             Call("SetPosFromPosBar", Field<System.Windows.Forms.PictureBox>("PosPanel").Width / 4);
             Assert.InRange(PosMs(), 450, 550);
+            System.Drawing.Image bar = Field<System.Windows.Forms.PictureBox>("PosPanel").Image;
             Call("FMOD_TICK");
             Assert.StartsWith("00:00:00 <> 00:00:02", Field<LCDDotMatrix.LCD>("lcd5").DisplayText);
+            // The tick's new seek bar image replaces the last one, which is released.
+            Assert.Throws<ArgumentException>(() => bar.Width);
         }
 
         /// <summary>
@@ -122,6 +128,70 @@ namespace JukeBox.Tests
             {
                 Assert.InRange(PosMs(), 0, 200);
             }
+        }
+
+        /// <summary>
+        /// A playlist of b.wav and a.wav twice. Previous track goes back from the first a to b with
+        /// no folder recorded; in random mode a track picked by hand keeps its folder and file, and
+        /// once only the second a is left unplayed while the first plays, it is picked. A random
+        /// list is drawn among the playlists that exist.
+        /// </summary>
+        [Fact]
+        public void PlaylistGoesBackAndPlaysRandomlyEveryEntry()
+        {
+            cFileSystem fs = new cFileSystem();
+            int pl = fs.AddPlaylist("Twice", m_Main.Con);
+            foreach (string f in new[] { "b.wav", "a.wav", "a.wav" })
+                fs.AddTrackToPlayList(pl, f, m_Dir, -1, m_Main.Con);
+            List<cFile> entries = new cFolder().GetDBPlaylistFiles(pl, "", m_Main.Con);
+            m_Main.Settings.PlayingFromPlaylist = true;
+            m_Main.Settings.LastPlaylistID = pl;
+
+            m_Main.Settings.TrackMode = cSettings.TrackModes.NextTrack;
+            m_Main.HandleFileSelect(m_Dir, "a.wav", false, entries[1].ID, false);
+            m_Main.Settings.LastFolderID = "";
+            Call("PlayPreviousTrack");
+            Assert.Equal(entries[0].ID, m_Main.Settings.LastPlaylistFileID);
+
+            m_Main.Settings.TrackMode = cSettings.TrackModes.RandomTrack;
+            m_Main.HandleFileSelect(m_Dir, "b.wav", false, entries[0].ID, false);
+            Assert.Equal(m_Dir, m_Main.Settings.LastFolderID);
+            Assert.Equal("b.wav", m_Main.Settings.LastFileID);
+            List<int> played = new List<int>();
+            for (int i = 0; i < 2; i++)
+            {
+                Task<object> pick = Task.Run(() => Call("RandomTrack"));
+                Assert.True(pick.Wait(5000));
+                played.Add(m_Main.Settings.LastPlaylistFileID);
+            }
+            Assert.Equal(new[] { entries[1].ID, entries[2].ID }, played.OrderBy(id => id).ToArray());
+
+            int gone = fs.AddPlaylist("Gone", m_Main.Con);
+            int last = fs.AddPlaylist("Last", m_Main.Con);
+            fs.RemovePlaylist(gone, m_Main.Con);
+            for (int i = 0; i < 30; i++)
+            {
+                m_Main.Settings.LastPlaylistID = 1;
+                Call("RandomList");
+                Assert.Contains(m_Main.Settings.LastPlaylistID, new[] { 2, pl, last });
+            }
+        }
+
+        /// <summary>
+        /// A CD track asked for while b.wav plays: b is stopped and released, and with no disc
+        /// the load fails.
+        /// </summary>
+        [Fact]
+        public void CdTrackWithoutADiscReleasesThePlayingTrack()
+        {
+            m_Main.HandleFileSelect(m_Dir, "b.wav", false, -1, false);
+            FMOD.Sound[] sounds = (FMOD.Sound[])typeof(frmMain).GetField("sound", Static).GetValue(null);
+            FMOD.Sound playing = Array.Find(sounds, x => x != null);
+            bool loaded = true;
+            Assert.Equal(1, TestFiles.RunClosingMessageBoxes(() => loaded = (bool)Call("LoadFile", @"D:\Track01.cda")));
+            Assert.False(loaded);
+            uint length = 0;
+            Assert.Equal(FMOD.RESULT.ERR_INVALID_HANDLE, playing.getLength(ref length, FMOD.TIMEUNIT.MS));
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace JukeBox.Tests
         public void AskPasswordClosesWithOkOnlyForTheRightPassword()
         {
             frmAskPassword frm = new frmAskPassword();
-            frm.PasswordToAsk = "abc";
+            frm.PasswordToAsk = cSettings.HashPassword("abc");
             frm.Show();
             TextBox txt = Control<TextBox>(frm, "txtPassword");
             Button ok = Control<Button>(frm, "cmdOK");
@@ -44,28 +44,43 @@ namespace JukeBox.Tests
         public void ChangePasswordNeedsTheOldOneAndAMatchingConfirmation()
         {
             frmMain main = new frmMain();
-            main.Settings.Password = "old";
+            main.Settings.Password = cSettings.HashPassword("old");
             frmPassword frm = new frmPassword();
             frm.Owner = main;
             frm.Show();
-            Control<TextBox>(frm, "txtNewPassword").Text = "new";
-            Control<TextBox>(frm, "txtConfirmPassword").Text = "new";
+            Control<TextBox>(frm, "txtNewPassword").Text = "Secret42";
+            Control<TextBox>(frm, "txtConfirmPassword").Text = "Secret42";
             Button ok = Control<Button>(frm, "cmdOK");
 
             Control<TextBox>(frm, "txtOldPassword").Text = "wrong";
             Assert.Equal(1, ClickClosingMessageBoxes(ok));
-            Assert.Equal("old", main.Settings.Password);
+            Assert.True(cSettings.PasswordMatches("old", main.Settings.Password));
 
             Control<TextBox>(frm, "txtOldPassword").Text = "old";
-            Control<TextBox>(frm, "txtConfirmPassword").Text = "neu";
+            Control<TextBox>(frm, "txtConfirmPassword").Text = "Secret24";
             Assert.Equal(1, ClickClosingMessageBoxes(ok));
-            Assert.Equal("old", main.Settings.Password);
+            Assert.True(cSettings.PasswordMatches("old", main.Settings.Password));
 
-            Control<TextBox>(frm, "txtConfirmPassword").Text = "new";
+            Control<TextBox>(frm, "txtConfirmPassword").Text = "Secret42";
             ok.PerformClick();
             Assert.Equal(DialogResult.OK, frm.DialogResult);
-            Assert.Equal("new", main.Settings.Password);
+            Assert.True(cSettings.PasswordMatches("Secret42", main.Settings.Password));
+            Assert.False(cSettings.PasswordMatches("old", main.Settings.Password));
             frm.Dispose();
+
+            // The settings file holds no plain password, and one saved plain by an earlier build
+            // still lets its owner in.
+            string path = Path.Combine(Path.GetTempPath(), "jbpw" + Guid.NewGuid().ToString("N") + ".dat");
+            main.Settings.SaveSettings(path);
+            Assert.DoesNotContain("Secret42", File.ReadAllText(path));
+            cSettings loaded = new cSettings();
+            loaded.LoadSettings(path);
+            Assert.True(cSettings.PasswordMatches("Secret42", loaded.Password));
+            main.Settings.Password = "plain";
+            main.Settings.SaveSettings(path);
+            loaded.LoadSettings(path);
+            Assert.True(cSettings.PasswordMatches("plain", loaded.Password));
+            File.Delete(path);
             main.Dispose();
         }
 
@@ -87,12 +102,15 @@ namespace JukeBox.Tests
             string dir = Path.Combine(Path.GetTempPath(), "jbhk" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string path = Path.Combine(dir, "settings.dat");
+            // A setting kept by name is stored under the name it is given.
+            main.Settings.CustomProperties["Skin", true, "default"] = new cCustomProperty("Skin", "dark");
             main.Settings.SaveSettings(path);
             cSettings loaded = new cSettings();
             loaded.LoadSettings(path);
             Directory.Delete(dir, true);
             main.Dispose();
 
+            Assert.Equal("dark", loaded.CustomProperties["Skin", false, ""].Value);
             Assert.Single(loaded.HotKeys);
             HotKey hk = loaded.HotKeys[0];
             Assert.Equal("hkVolumeDown", hk.Name);

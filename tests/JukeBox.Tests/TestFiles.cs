@@ -52,6 +52,34 @@ namespace JukeBox.Tests
         /// <summary>Runs the action and closes each message box it shows; gives the number closed.</summary>
         public static int RunClosingMessageBoxes(Action action)
         {
+            return RunClosingForms("MessageBox", action);
+        }
+
+        /// <summary>Runs the action and answers each message box it shows with the given button.</summary>
+        public static void RunAnsweringMessageBoxes(string button, Action action)
+        {
+            Timer t = new Timer();
+            t.Interval = 50;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    Button b = f.GetType().Name.Contains("MessageBox") ? f.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == button) : null;
+                    if (b != null) { b.PerformClick(); break; }
+                }
+            };
+            t.Start();
+            action();
+            t.Stop();
+            t.Dispose();
+        }
+
+        /// <summary>
+        /// Runs the action and closes (as Cancel) each form it shows whose type name holds the
+        /// given text; gives the number closed.
+        /// </summary>
+        public static int RunClosingForms(string typeName, Action action)
+        {
             int Closed = 0;
             Timer t = new Timer();
             t.Interval = 50;
@@ -59,7 +87,7 @@ namespace JukeBox.Tests
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.GetType().Name.Contains("MessageBox")) { f.Close(); Closed++; break; }
+                    if (f.GetType().Name.Contains(typeName)) { f.Close(); Closed++; break; }
                 }
             };
             t.Start();
