@@ -802,8 +802,9 @@ namespace Universal_JukeBox
 					{
 						// An existing file of that name is overwritten by the track, unless it is the
 						// track itself or the track is missing.
+						string Track = Path.Combine(f.FolderPath, f.FileName);
 						string Existing = Path.Combine(LastExportFolder, f.FileName);
-						if (File.Exists(Path.Combine(f.FolderPath, f.FileName)) && Path.GetFullPath(Existing) != Path.GetFullPath(Path.Combine(f.FolderPath, f.FileName))) File.Delete(Existing);
+						if (File.Exists(Track) && Path.GetFullPath(Existing) != Path.GetFullPath(Track)) File.Delete(Existing);
 						if (!CopyFileTo(Path.Combine(f.FolderPath, f.FileName),
 							LastExportFolder,
 							m_FileCopy_BufferSize,

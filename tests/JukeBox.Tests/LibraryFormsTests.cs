@@ -143,26 +143,15 @@ namespace JukeBox.Tests
         {
             typeof(frmMain).GetField("LastExportFolder", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, dst);
             List<string> captions = new List<string>();
-            Timer t = new Timer();
-            t.Interval = 50;
-            t.Tick += delegate
+            TestFiles.RunHandlingForms(f =>
             {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (!f.GetType().Name.Contains("MessageBox") && f.Text != "Browse For Folder") continue;
-                    if (f.GetType().Name.Contains("MessageBox")) captions.Add(f.Text);
-                    string answer = f.Text == "Error" ? "No" : "Yes";
-                    foreach (Button b in f.Controls.OfType<Button>().Where(b => b.Text.Replace("&", "") == answer || b.Text == "OK"))
-                    {
-                        b.PerformClick();
-                        return;
-                    }
-                }
-            };
-            t.Start();
-            typeof(frmMain).GetMethod("GenerateImportFileForSelectedPlaylist", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
-            t.Stop();
-            t.Dispose();
+                if (!f.GetType().Name.Contains("MessageBox") && f.Text != "Browse For Folder") return false;
+                if (f.GetType().Name.Contains("MessageBox")) captions.Add(f.Text);
+                string answer = f.Text == "Error" ? "No" : "Yes";
+                Button b = f.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == answer || c.Text == "OK");
+                if (b != null) b.PerformClick();
+                return b != null;
+            }, () => typeof(frmMain).GetMethod("GenerateImportFileForSelectedPlaylist", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
             return captions;
         }
 

@@ -58,20 +58,12 @@ namespace JukeBox.Tests
         /// <summary>Runs the action and answers each message box it shows with the given button.</summary>
         public static void RunAnsweringMessageBoxes(string button, Action action)
         {
-            Timer t = new Timer();
-            t.Interval = 50;
-            t.Tick += delegate
+            RunHandlingForms(f =>
             {
-                foreach (Form f in Application.OpenForms)
-                {
-                    Button b = f.GetType().Name.Contains("MessageBox") ? f.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == button) : null;
-                    if (b != null) { b.PerformClick(); break; }
-                }
-            };
-            t.Start();
-            action();
-            t.Stop();
-            t.Dispose();
+                Button b = f.GetType().Name.Contains("MessageBox") ? f.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == button) : null;
+                if (b != null) b.PerformClick();
+                return b != null;
+            }, action);
         }
 
         /// <summary>
@@ -81,20 +73,35 @@ namespace JukeBox.Tests
         public static int RunClosingForms(string typeName, Action action)
         {
             int Closed = 0;
+            RunHandlingForms(f =>
+            {
+                if (!f.GetType().Name.Contains(typeName)) return false;
+                f.Close();
+                Closed++;
+                return true;
+            }, action);
+            return Closed;
+        }
+
+        /// <summary>
+        /// Runs the action and, every 50 ms while it runs, hands the open forms to Handle one at a
+        /// time until it says it acted on one.
+        /// </summary>
+        public static void RunHandlingForms(Func<Form, bool> handle, Action action)
+        {
             Timer t = new Timer();
             t.Interval = 50;
             t.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.GetType().Name.Contains(typeName)) { f.Close(); Closed++; break; }
+                    if (handle(f)) break;
                 }
             };
             t.Start();
             action();
             t.Stop();
             t.Dispose();
-            return Closed;
         }
 
         /// <summary>
