@@ -1649,8 +1649,7 @@ namespace LCDDotMatrix {
                     int width = m_DisplayColCount * this.chrWidth;
                     int height = m_DisplayRowCount * this.chrHeight;
                     // The extra 2 pixels cover the 1-pixel drawing offset used in LCD_Paint.
-                    Size s = new Size(width + 2, height);
-                    Size = s;
+                    Size = new Size(width + 2, height);
                 }
                 else {
                     // When chrWidth is still zero, before the characters are built, this division
@@ -1737,7 +1736,7 @@ namespace LCDDotMatrix {
                     // offset and inset by one pixel. Lines beyond the buffer height are drawn
                     // outside it.
                     _Screen.DrawImageUnscaled(
-                        (Bitmap)bmp,
+                        bmp,
                         new Point(charPos * chrWidth + 1 - LineOffsets[Row].Offset,
                         Row * chrHeight + 1));
                 }
