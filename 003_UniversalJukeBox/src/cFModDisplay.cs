@@ -873,12 +873,12 @@ namespace Universal_JukeBox
 
                 float frequency = 22050 / SPECTRUMSIZE * maxpower;
                 string tracer1col = "";
-                for (int i = 0; i < (float)((frequency * trace1distance) / 2) ; i++)
+                for (int i = 0; i < (frequency * trace1distance) / 2 ; i++)
                 {
                     tracer1col += "-";
                 }
-                tracer1col += ((float)((frequency * trace1distance) / 2)).ToString("0.0");
-                for (int i = 0; i < (float)((frequency * trace1distance) / 2); i++)
+                tracer1col += ((frequency * trace1distance) / 2).ToString("0.0");
+                for (int i = 0; i < (frequency * trace1distance) / 2; i++)
                 {
                     tracer1col += "-";
                 }
@@ -1224,12 +1224,12 @@ namespace Universal_JukeBox
                 string tracer1col = "";
                 // Builds a bracketed bar of dashes on each side of the value. With frequency 0.4
                 // the half-width is 0.4 * 10 / 2 = 2, giving "[--2.0--]".
-                for (int i = 0; i < (float)((frequency * trace1distance) / 2); i++)
+                for (int i = 0; i < (frequency * trace1distance) / 2; i++)
                 {
                     tracer1col += "-";
                 }
-                tracer1col += ((float)((frequency * trace1distance) / 2)).ToString("0.0");
-                for (int i = 0; i < (float)((frequency * trace1distance) / 2); i++)
+                tracer1col += ((frequency * trace1distance) / 2).ToString("0.0");
+                for (int i = 0; i < (frequency * trace1distance) / 2; i++)
                 {
                     tracer1col += "-";
                 }
@@ -1414,7 +1414,7 @@ namespace Universal_JukeBox
                 // split into an upper piece down to the midline plus a full lower half.
                 if (p > TargetPictureBox.Height / 2)
                 {
-                    Area3 = new RectangleF(i, p, w,(float)power);
+                    Area3 = new RectangleF(i, p, w, power);
                     g.FillRectangle(lgbL, Area3);
                 }
                 else
@@ -1460,12 +1460,12 @@ namespace Universal_JukeBox
 
                 float frequency = 22050 / SPECTRUMSIZE * maxpower;
                 string tracer1col = "";
-                for (int i = 0; i < (float)((frequency * trace1distance) / 2); i++)
+                for (int i = 0; i < (frequency * trace1distance) / 2; i++)
                 {
                     tracer1col += "-";
                 }
-                tracer1col += ((float)((frequency * trace1distance) / 2)).ToString("0.0");
-                for (int i = 0; i < (float)((frequency * trace1distance) / 2); i++)
+                tracer1col += ((frequency * trace1distance) / 2).ToString("0.0");
+                for (int i = 0; i < (frequency * trace1distance) / 2; i++)
                 {
                     tracer1col += "-";
                 }
@@ -1995,7 +1995,7 @@ namespace Universal_JukeBox
                         rcBar.X = 0;
                         rcBar.Y = 0;
                         rcBar.Width = (int)((picVuL.Width / 100.0) * (dataL * 100.0f));
-                        rcBar.Height = (int)picVuL.Height;
+                        rcBar.Height = picVuL.Height;
                         g.FillRectangle(_VUMeterL, rcBar);
 
                         rcBar.X = (int)((picVuL.Width / 100.0) * (_PeakL * 100.0f));
@@ -2027,7 +2027,7 @@ namespace Universal_JukeBox
                         rcBar.X = 0;
                         rcBar.Y = 0;
                         rcBar.Width = (int)((picVuR.Width / 100.0) * (dataR * 100.0f));
-                        rcBar.Height = (int)picVuR.Height;
+                        rcBar.Height = picVuR.Height;
                         g.FillRectangle(_VUMeterR, rcBar);
 
                         rcBar.X = (int)((picVuR.Width / 100.0) * (_PeakR * 100.0f));
