@@ -47,7 +47,7 @@ namespace Universal_JukeBox
         private Pen _OscilliscopeCenterLine = new Pen(Color.Black);
         private Pen _ControlBorder = new Pen(Color.Black);
         private Pen _VuMeterBorder = new Pen(Color.Black);
-        private Pen _OscilliscopeSeparatorColor = new Pen(Color.Black);
+        private Pen _OscilliscopeSeparator = new Pen(Color.Black);
       
         private SolidBrush _ControlBackground = new SolidBrush(Color.Black);
         private SolidBrush _VuMeterBackground = new SolidBrush(Color.Black);
@@ -1064,16 +1064,16 @@ namespace Universal_JukeBox
             g.SmoothingMode = m_SmoothingMode;
             g.Clear(m_ControlBackgroundColor);
 
-            int GridSpeed = 8;
+            int GridSpacing = 8;
             #region Grid Drawing
 
             if (_DrawGrid == true)
             {
-                for (int i = GridSpeed; i < TargetPictureBox.Width; i += GridSpeed)
+                for (int i = GridSpacing; i < TargetPictureBox.Width; i += GridSpacing)
                 {
                     g.DrawLine(_DrawPenGrid, i, 0, i, TargetPictureBox.Height);
                 }
-                for (int i = GridSpeed; i < TargetPictureBox.Height; i += GridSpeed)
+                for (int i = GridSpacing; i < TargetPictureBox.Height; i += GridSpacing)
                 {
                     g.DrawLine(_DrawPenGrid, 0, (TargetPictureBox.Height - i), TargetPictureBox.Width, (TargetPictureBox.Height - i));
                 }
@@ -1312,16 +1312,16 @@ namespace Universal_JukeBox
             g.SmoothingMode = m_SmoothingMode;
             g.Clear(m_ControlBackgroundColor);
 
-            int GridSpeed = 8;
+            int GridSpacing = 8;
             #region Grid Drawing
 
             if (_DrawGrid == true)
             {
-                for (int i = GridSpeed; i < TargetPictureBox.Width; i += GridSpeed)
+                for (int i = GridSpacing; i < TargetPictureBox.Width; i += GridSpacing)
                 {
                     g.DrawLine(_DrawPenGrid, i, 0, i, TargetPictureBox.Height);
                 }
-                for (int i = GridSpeed; i < TargetPictureBox.Height; i += GridSpeed)
+                for (int i = GridSpacing; i < TargetPictureBox.Height; i += GridSpacing)
                 {
                     g.DrawLine(_DrawPenGrid, 0, (TargetPictureBox.Height - i), TargetPictureBox.Width, (TargetPictureBox.Height - i));
                 }
@@ -1405,23 +1405,23 @@ namespace Universal_JukeBox
                 #region Spectrum Drawing
 
                 RectangleF Area3;
-                float p = TargetPictureBox.Height - power;
+                float BarTop = TargetPictureBox.Height - power;
                 // Bars are as wide as the separation step, so neighbouring bars touch and no
                 // column is left uncovered.
-                float w = m_SpectrumSeparation;
+                float BarWidth = m_SpectrumSeparation;
 
                 // A bar top below the midline fits entirely in the lower gradient. Otherwise it is
                 // split into an upper piece down to the midline plus a full lower half.
-                if (p > TargetPictureBox.Height / 2)
+                if (BarTop > TargetPictureBox.Height / 2)
                 {
-                    Area3 = new RectangleF(i, p, w, power);
+                    Area3 = new RectangleF(i, BarTop, BarWidth, power);
                     g.FillRectangle(lgbL, Area3);
                 }
                 else
                 {
-                    Area3 = new RectangleF(i, p, w, (TargetPictureBox.Height / 2) - p);
+                    Area3 = new RectangleF(i, BarTop, BarWidth, (TargetPictureBox.Height / 2) - BarTop);
                     g.FillRectangle(lgbU, Area3);
-                    Area3 = new RectangleF(i, TargetPictureBox.Height / 2, w, TargetPictureBox.Height / 2);
+                    Area3 = new RectangleF(i, TargetPictureBox.Height / 2, BarWidth, TargetPictureBox.Height / 2);
                     g.FillRectangle(lgbL, Area3);
                 }
                 #endregion
@@ -1529,9 +1529,9 @@ namespace Universal_JukeBox
                 _OscilliscopeCenterLine.Color = Color.FromArgb(150, m_OscilliscopeCenterLineColor);
             }
 
-            if (_OscilliscopeSeparatorColor.Color != Color.FromArgb(150, m_OscilliscopeSeparatorColor))
+            if (_OscilliscopeSeparator.Color != Color.FromArgb(150, m_OscilliscopeSeparatorColor))
             {
-                _OscilliscopeSeparatorColor.Color = Color.FromArgb(150, m_OscilliscopeSeparatorColor);
+                _OscilliscopeSeparator.Color = Color.FromArgb(150, m_OscilliscopeSeparatorColor);
             }
 
             if (_DrawBrush.Color != m_SpectrumColor)
@@ -1756,7 +1756,7 @@ namespace Universal_JukeBox
 
                 if (OsType == VisType.OscilliscopeDouble)
                 {
-                    g.DrawLine(_OscilliscopeSeparatorColor, TargetPictureBox.Width / 2, 0, TargetPictureBox.Width / 2, TargetPictureBox.Height);
+                    g.DrawLine(_OscilliscopeSeparator, TargetPictureBox.Width / 2, 0, TargetPictureBox.Width / 2, TargetPictureBox.Height);
                 }
                 g.DrawLine(_OscilliscopeCenterLine, 0, TargetPictureBox.Height / 2, TargetPictureBox.Width, TargetPictureBox.Height / 2);
                 g.DrawRectangle(_ControlBorder, 0, 0, TargetPictureBox.Width - 1, TargetPictureBox.Height - 1);
@@ -1799,14 +1799,14 @@ namespace Universal_JukeBox
         /// </summary>
         public void DrawVUMeters(ref FMOD.System system, ref PictureBox TargetPictureBox, bool IsRight, bool Horisontal, bool NoExternal, bool NoBorder)
         {
-            PictureBox t = null;
+            PictureBox NoPictureBox = null;
             if (IsRight == true)
             {
-                _DrawVUMeters(ref system, ref t, ref TargetPictureBox, Horisontal, NoExternal, NoBorder);
+                _DrawVUMeters(ref system, ref NoPictureBox, ref TargetPictureBox, Horisontal, NoExternal, NoBorder);
             }
             else
             {
-                _DrawVUMeters(ref system, ref TargetPictureBox, ref t, Horisontal, NoExternal, NoBorder);
+                _DrawVUMeters(ref system, ref TargetPictureBox, ref NoPictureBox, Horisontal, NoExternal, NoBorder);
             }
         }
         /// <summary>
@@ -2063,17 +2063,17 @@ namespace Universal_JukeBox
                     // Ceiling(4.0) = 4 bits and a level of 1 already lights one bit. The clamps
                     // below keep the count inside the 8-element Bits array and the 8 port bits,
                     // since samples above 1.0 or below 0 would otherwise land out of range.
-                    int dRetval = (int)Math.Ceiling(0.08 * CurrentValue);
+                    int LitBits = (int)Math.Ceiling(0.08 * CurrentValue);
                     bool[] Bits = new bool[8];
-                    if (dRetval < 0)
+                    if (LitBits < 0)
                     {
-                        dRetval = 0;
+                        LitBits = 0;
                     }
-                    if (dRetval > 8)
+                    if (LitBits > 8)
                     {
-                        dRetval = 8;
+                        LitBits = 8;
                     }
-                    for (int ii = 0; ii < dRetval; ii++)
+                    for (int ii = 0; ii < LitBits; ii++)
                     {
                         PortAddress.SetBit(ii, true);
                         Bits[ii] = true;
