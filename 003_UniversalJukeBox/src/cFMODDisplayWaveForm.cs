@@ -40,9 +40,7 @@ namespace Universal_JukeBox
         /// </summary>
         public bool LoadWaveForm(string SoundFile, double wScale)
         {
-            cWaveFormTools _WFTools = new cWaveFormTools();
-
-            cWaveFormData _wf = _WFTools.LoadWaveFormData(SoundFile, wScale,false);
+            cWaveFormData _wf = new cWaveFormTools().LoadWaveFormData(SoundFile, wScale,false);
 
             if (_wf != null)
             {
@@ -58,9 +56,7 @@ namespace Universal_JukeBox
 
         public bool SaveWaveForm(string SoundFile, bool ReplaceIfExist)
         {
-            cWaveFormTools _wftool = new cWaveFormTools();
-
-            return _wftool.SaveWaveFormData(SoundFile, _WFData, ReplaceIfExist);
+            return new cWaveFormTools().SaveWaveFormData(SoundFile, _WFData, ReplaceIfExist);
         }
 
         /// <summary>
@@ -280,8 +276,7 @@ namespace Universal_JukeBox
                     }
 
                     Point[] p = new Point[4];
-                    Color _c1 = Color.FromArgb(200, WeakColor);
-                    Brush _brush = new SolidBrush(_c1);
+                    Brush _brush = new SolidBrush(Color.FromArgb(200, WeakColor));
 
 
                     // The markers are triangles Height / 4 px wide, at the left for FadeIn, the
