@@ -97,7 +97,7 @@ namespace Universal_JukeBox
 
                 // Load compares this with an exact double comparison, so callers must pass the
                 // identical scale value to get a cache hit.
-                _outStream.Write((double)WaveFormData.wScale);
+                _outStream.Write(WaveFormData.wScale);
 
 
 
