@@ -13,22 +13,22 @@ namespace Universal_JukeBox
             sVistaScore Score;
             // Reads the WinSAT scores through WMI. There is one entry per Win32_WinSAT instance,
             // and the list is empty when there are none.
-            ManagementObjectSearcher s = new ManagementObjectSearcher("select * from Win32_WinSAT");
-            ManagementObjectCollection c = s.Get();
-            foreach (ManagementBaseObject O in c)
+            ManagementObjectSearcher Searcher = new ManagementObjectSearcher("select * from Win32_WinSAT");
+            ManagementObjectCollection Results = Searcher.Get();
+            foreach (ManagementBaseObject Instance in Results)
             {
                 Score = new sVistaScore();
                 // Each score is rounded to one decimal place, for example 5.87 becomes 5.9.
-                Score.index_CPU = Math.Round(Convert.ToDouble(O["CPUScore"]), 1);
-                Score.index_3D = Math.Round(Convert.ToDouble(O["D3DScore"]), 1);
-                Score.index_DISK = Math.Round(Convert.ToDouble(O["DiskScore"]), 1);
-                Score.index_2D = Math.Round(Convert.ToDouble(O["GraphicsScore"]), 1);
-                Score.index_MEMORY = Math.Round(Convert.ToDouble(O["MemoryScore"]), 1);
-                Score.index_BASE = Math.Round(Convert.ToDouble(O["WinSPRLevel"]), 1);
+                Score.index_CPU = Math.Round(Convert.ToDouble(Instance["CPUScore"]), 1);
+                Score.index_3D = Math.Round(Convert.ToDouble(Instance["D3DScore"]), 1);
+                Score.index_DISK = Math.Round(Convert.ToDouble(Instance["DiskScore"]), 1);
+                Score.index_2D = Math.Round(Convert.ToDouble(Instance["GraphicsScore"]), 1);
+                Score.index_MEMORY = Math.Round(Convert.ToDouble(Instance["MemoryScore"]), 1);
+                Score.index_BASE = Math.Round(Convert.ToDouble(Instance["WinSPRLevel"]), 1);
                 ReturnList.Add(Score);
             }
-            c.Dispose();
-            s.Dispose();
+            Results.Dispose();
+            Searcher.Dispose();
             return ReturnList;
         }
 
