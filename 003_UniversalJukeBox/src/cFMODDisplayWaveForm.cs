@@ -196,7 +196,7 @@ namespace Universal_JukeBox
                 int _pos = 0;
                 float _max, _lw;
 
-                float _vPos;
+                float _barWidth;
 
                 // The bitmap is only recreated when the requested size changes.
                 if (_Buffer == null) { _Buffer = new Bitmap(Width, Height); }
@@ -256,7 +256,7 @@ namespace Universal_JukeBox
 
 
                     // Each bar is exactly one step wide, so neighbouring bars touch.
-                    _vPos = _lw;
+                    _barWidth = _lw;
                     for (float _wPos = 0; (_wPos < (_Buffer.Width - 1)); _wPos += _lw)
                     {
                         // Dispose during drawing stops the loop and returns null.
@@ -267,11 +267,11 @@ namespace Universal_JukeBox
                         // skips the fade markers.
                         if ((_pos + 1) < _WFData.peakdata.Length) _pos += 1;
 
-                        _recP = new RectangleF(_wPos, (_Buffer.Height / 2f) - ((float)_WFData.peakdata[_pos] / _max), _vPos, (float)(_WFData.peakdata[_pos]) / _max);
+                        _recP = new RectangleF(_wPos, (_Buffer.Height / 2f) - ((float)_WFData.peakdata[_pos] / _max), _barWidth, (float)(_WFData.peakdata[_pos]) / _max);
                         _g.FillRectangle(_lbP, _recP);
 
 
-                        _recW = new RectangleF(_wPos, (_Buffer.Height / 2f), _vPos, (float)(_WFData.peakdata[_pos]) / _max);
+                        _recW = new RectangleF(_wPos, (_Buffer.Height / 2f), _barWidth, (float)(_WFData.peakdata[_pos]) / _max);
                         _g.FillRectangle(_lbW, _recW);
                     }
 
