@@ -157,7 +157,7 @@ namespace Universal_JukeBox {
                     }
                 }
 
-                #region Genero bardinis sakinys
+                #region Word group clauses
                 // Optional words are OR-ed, required words AND-ed, excluded words OR-ed inside one
                 // NOT; each word is compared with LIKE against eight columns.
                 if (YesWords.Count > 0) {
@@ -289,7 +289,7 @@ namespace Universal_JukeBox {
 
             PrmCount = 0;
             try {
-                #region Genero bardinis sakinys
+                #region Word group clauses
                 if (YesWords.Count > 0) {
                     Sql += "(";
                     for (int i = 0; i < YesWords.Count; i++) {
