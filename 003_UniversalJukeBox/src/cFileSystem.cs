@@ -53,13 +53,11 @@ namespace Universal_JukeBox {
                     try {
                         // A file that is not a valid assembly throws here and is logged below.
                         Assembly a = Assembly.LoadFile(fi.FullName);
-                        Type t = null;
                         // Each plug-in must expose a type named exactly "cAttributeHandler" with
                         // no namespace; otherwise GetType returns null and CreateInstance throws
                         // into the logging branch.
-                        t = a.GetType("cAttributeHandler");
-                        iAttributeHandler i = (iAttributeHandler)Activator.CreateInstance(t);
-                        pl.Add(i);
+                        Type t = a.GetType("cAttributeHandler");
+                        pl.Add((iAttributeHandler)Activator.CreateInstance(t));
 
                     }
                     catch (Exception exc) {
@@ -89,8 +87,7 @@ namespace Universal_JukeBox {
             // When no plug-in loads, a built-in cAttributeHandler is added, so the list always has
             // at least one entry and the null branch below is never reached.
             if (pl.Count == 0) {
-                cAttributeHandler nopa = new cAttributeHandler();
-                pl.Add(nopa);
+                pl.Add(new cAttributeHandler());
             }
             if (pl.Count > 0) {
                 return pl;
