@@ -503,8 +503,8 @@ namespace Universal_JukeBox {
 				}				
 
 				/* Get list of genre parameters */
-				for (int Vt = 0; Vt < GenresFilter.Length; Vt++){
-					Genres = Genres + "@Genre_" + Vt.ToString() + (Vt < GenresFilter.Length - 1 ? "," :"");
+				for (int i = 0; i < GenresFilter.Length; i++){
+					Genres = Genres + "@Genre_" + i.ToString() + (i < GenresFilter.Length - 1 ? "," :"");
 				}
 				
 				Sql = @"SELECT TAB_FOLDERS.* FROM TAB_FOLDERS
@@ -512,8 +512,8 @@ namespace Universal_JukeBox {
 						WHERE QUY_FOLDER_GENRES.attGenre IN (" + Genres + ")" + Sort;
 
                 Cmd = new OleDbCommand(Sql, Con);
-				for (int Vt = 0; Vt < GenresFilter.Length; Vt++){
-					Cmd.Parameters.AddWithValue("Genre_" + Vt.ToString(), GenresFilter[Vt]);
+				for (int i = 0; i < GenresFilter.Length; i++){
+					Cmd.Parameters.AddWithValue("Genre_" + i.ToString(), GenresFilter[i]);
 				}
                 Rdr = Cmd.ExecuteReader();
                 while (Rdr.Read()) {
@@ -704,23 +704,23 @@ namespace Universal_JukeBox {
 						// as prefix.
 						if (RadioStation.Years[Y].IndexOf('%') > -1) {
 							int Loop = 0;
-							string xc = "";
-							string xs = "";
+							string Wildcard = "";
+							string DigitsFormat = "";
 							if (RadioStation.Years[Y].IndexOf("%%") > -1) {
 								Loop = 100;
-								xc = "%%";
-								xs = "00";
+								Wildcard = "%%";
+								DigitsFormat = "00";
 							}
 							else {
 								Loop = 10;
-								xc = "%";
-								xs = "0";
+								Wildcard = "%";
+								DigitsFormat = "0";
 							}
-							string Yr = RadioStation.Years[Y].Substring(0, RadioStation.Years[Y].IndexOf(xc));
+							string Yr = RadioStation.Years[Y].Substring(0, RadioStation.Years[Y].IndexOf(Wildcard));
 							for (int Z = 0; Z < Loop; Z++) {
 								// The format "0" or "00" pads the loop number to the wildcard
 								// width, so 5 becomes "05" under "%%".
-								YearValues.Add(Yr + Z.ToString(xs));
+								YearValues.Add(Yr + Z.ToString(DigitsFormat));
 							}
 
 						}
@@ -2470,7 +2470,7 @@ namespace Universal_JukeBox {
             Cmd = new OleDbCommand("SELECT TAB_FOLDERS.ID FROM TAB_FILES RIGHT JOIN TAB_FOLDERS ON TAB_FILES.FolderID = TAB_FOLDERS.ID GROUP BY TAB_FOLDERS.ID HAVING (((Count(TAB_FILES.FileName))=0))",Con);
             Rdr = Cmd.ExecuteReader();
             ArrayList FoldersToDelete = new ArrayList();
-            string IRes = "";
+            string IDList = "";
             while(Rdr.Read()){
                 FoldersToDelete.Add((int)Rdr["ID"]);
             }
@@ -2479,9 +2479,9 @@ namespace Universal_JukeBox {
                 for (int i=0;i < FoldersToDelete.Count;i++){
                     // The ID list is built from integers read from the database, so it is joined
                     // directly into the IN clause; with one ID, "7", the clause is "IN (7)".
-                    IRes = IRes + FoldersToDelete[i].ToString() + (i < FoldersToDelete.Count-1 ? "," : "");
+                    IDList = IDList + FoldersToDelete[i].ToString() + (i < FoldersToDelete.Count-1 ? "," : "");
                 }
-                Cmd = new OleDbCommand("DELETE FROM TAB_FOLDERS WHERE ID IN (" + IRes + ")",Con);
+                Cmd = new OleDbCommand("DELETE FROM TAB_FOLDERS WHERE ID IN (" + IDList + ")",Con);
                 Cmd.ExecuteNonQuery();
             }
 
