@@ -932,7 +932,6 @@ namespace Universal_JukeBox {
             int i;
             OleDbCommand Cmd;
             int RetVal;
-            int Result;
             try {
                 Filter = "";
                 for (i = 0; i < PlayedIDs.Count; i++) {
@@ -941,8 +940,7 @@ namespace Universal_JukeBox {
                     Filter = Filter + "'" + ((string)PlayedIDs[i]).Replace("'", "''") + "'" + (i < PlayedIDs.Count - 1 ? "," : "");
                 }
                 Cmd = new OleDbCommand("SELECT COUNT(TAB_FILES.FileName) FROM TAB_FILES INNER JOIN TAB_FOLDERS ON TAB_FOLDERS.ID = TAB_FILES.FOLDERID WHERE TAB_FOLDERS.FOLDERPATH = '" + FolderPath.Replace("'", "''") + "'" + (Filter.Length > 0 ? " AND NOT TAB_FILES.FileName IN (" + Filter + ")" : "") + ";", Con);
-                Result = (int)Cmd.ExecuteScalar();
-                RetVal = Result;
+                RetVal = (int)Cmd.ExecuteScalar();
             }
             catch (Exception Exc) {
                 cErrorHandler.ShowError(Exc, "cFileSystem");
@@ -1023,8 +1021,7 @@ namespace Universal_JukeBox {
             Prm.DbType = DbType.String;
             Prm.Value = FolderPath;
             Cmd.Parameters.Add(Prm);
-            string Res = (string)Cmd.ExecuteScalar();
-            return Res;
+            return (string)Cmd.ExecuteScalar();
 
         }
 
@@ -1057,8 +1054,7 @@ namespace Universal_JukeBox {
 					Sort = " ORDER BY FolderName" + (SortDesc ? " DESC" : " ASC");
 				}
                 OleDbCommand Cmd = new OleDbCommand("SELECT TOP 1 FolderPath from TAB_FOLDERS " + Sort, Con);
-                string Res = (string)Cmd.ExecuteScalar();
-                return Res;
+                return (string)Cmd.ExecuteScalar();
             }
 			catch {
                 return "";
@@ -1076,8 +1072,7 @@ namespace Universal_JukeBox {
 					Sort = " ORDER BY FolderName" + (SortDesc ? " ASC" : " DESC");
 				}
                 OleDbCommand Cmd = new OleDbCommand("SELECT TOP 1 FolderPath from TAB_FOLDERS " + Sort, Con);
-                string Res = (string)Cmd.ExecuteScalar();
-                return Res;
+                return (string)Cmd.ExecuteScalar();
             }
 			catch {
                 return "";
@@ -1101,16 +1096,14 @@ namespace Universal_JukeBox {
             Prm.DbType = DbType.String;
             Prm.Value = FolderPath;
             Cmd.Parameters.Add(Prm);
-            string Res = (string)Cmd.ExecuteScalar();
 
-			return Res;
+			return (string)Cmd.ExecuteScalar();
         }
 
         public bool RemovePlaylistTrack(int PlaylistID, int PlaylistTrackID, OleDbConnection Con) {
             try {
                 OleDbCommand Cmd = new OleDbCommand("DELETE FROM TAB_PLAYLIST_DATA WHERE refID = " + PlaylistID.ToString() + " AND ID = " + PlaylistTrackID.ToString(), Con);
-                int Retval = Cmd.ExecuteNonQuery();
-                return Retval > 0;
+                return Cmd.ExecuteNonQuery() > 0;
             }
             catch (Exception Exc) {
                 cErrorHandler.ShowError(Exc, "cFileSystem");
@@ -1237,8 +1230,7 @@ namespace Universal_JukeBox {
                 // New IDs are MAX(ID)+1; on an empty table MAX returns DBNull, the cast fails, and
                 // the ID falls back to 1.
                 Cmd = new OleDbCommand("SELECT MAX(ID) FROM TAB_PLAYLISTS", Con);
-                object Res = Cmd.ExecuteScalar();
-                ID = (int)Res + 1;
+                ID = (int)Cmd.ExecuteScalar() + 1;
             }
             catch {
                 ID = 1;
@@ -1459,8 +1451,7 @@ namespace Universal_JukeBox {
             try {
                 Drdr = Cmd.ExecuteReader();
                 if (Drdr.Read()) {
-                    string P = Path.Combine(Drdr["FolderPath"].ToString(), Drdr["FileName"].ToString());
-                    return P;
+                    return Path.Combine(Drdr["FolderPath"].ToString(), Drdr["FileName"].ToString());
                 }
                 else {
                     return "";
@@ -1513,8 +1504,7 @@ namespace Universal_JukeBox {
             Cmd.Parameters.Add(Prm);
             // Parameters bind by position, so they must be added in the order refID, folder path,
             // file ID, as in the SQL.
-            int Val = (int)Cmd.ExecuteScalar();
-            return (Val > 0);
+            return ((int)Cmd.ExecuteScalar() > 0);
         }
 
         /// <summary>
@@ -1555,8 +1545,7 @@ namespace Universal_JukeBox {
                 Prm.Value = FileID;
                 Cmd.Parameters.Add(Prm);
 
-                object Resultat = Cmd.ExecuteScalar();
-                ID = (Int32)Resultat;
+                ID = (Int32)Cmd.ExecuteScalar();
                 if (ID > 0) {
                     return true;
                 }
@@ -1595,8 +1584,7 @@ namespace Universal_JukeBox {
             Int32 ID = 0;
             try {
                 Cmd = new OleDbCommand("SELECT MAX(ID) FROM TAB_PLAYLIST_DATA", Con);
-                object Resultat = Cmd.ExecuteScalar();
-                ID = (Int32)Resultat + 1;
+                ID = (Int32)Cmd.ExecuteScalar() + 1;
             }
             catch {
                 ID = 1;
@@ -1766,8 +1754,7 @@ namespace Universal_JukeBox {
                 if (ID < 0) {
                     try {
                         Cmd = new OleDbCommand("SELECT MAX(ID) FROM TAB_FOLDERS", Con);
-                        object Resultat = Cmd.ExecuteScalar();
-                        ID = (Int32)Resultat + 1;
+                        ID = (Int32)Cmd.ExecuteScalar() + 1;
                     }
                     catch {
                         ID = 1;
@@ -1797,8 +1784,6 @@ namespace Universal_JukeBox {
                 bool TrackExists = false;
 
                 foreach (cFile File in Files) {
-                    string FileName = File.FileName;
-
                     Cmd = new OleDbCommand("SELECT FileName from TAB_FILES WHERE Filename = @Fn AND FolderID = @FID", Con);
                     Prm = new OleDbParameter();
                     Prm.DbType = DbType.String;
