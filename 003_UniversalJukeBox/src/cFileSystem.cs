@@ -421,7 +421,7 @@ namespace Universal_JukeBox {
                     File.Attributes.BitRate = Rdr["attBitRate"].ToString();
                     // attDataSize is read as int and widened, which matches it being stored as
                     // Int32 in AddDBFolder.
-                    File.Attributes.DataSize = (long)(int)Rdr["attDataSize"];
+                    File.Attributes.DataSize = (int)Rdr["attDataSize"];
                     File.Attributes.Description = Rdr["attDescription"].ToString();
                     File.Attributes.Duration = (double)Rdr["attDuration"];
                     File.Attributes.FileType = Rdr["attFileType"].ToString();
@@ -1842,7 +1842,7 @@ namespace Universal_JukeBox {
                     else {
                         // Size and count rise only for a file not stored yet, so rescanning an
                         // existing folder does not add its files to the totals again.
-                        FolderSize += (decimal)File.Attributes.DataSize;
+                        FolderSize += File.Attributes.DataSize;
                         FolderNumberOfFiles++;
 
                         // This INSERT is positional, so the parameter list below must follow the
