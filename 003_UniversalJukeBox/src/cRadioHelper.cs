@@ -87,32 +87,32 @@ namespace Universal_JukeBox
                 }
                 stream = File.Open(Path, FileMode.OpenOrCreate);
                 bw = new BinaryWriter(stream);
-                bw.Write((int)RadioStations.Count);
+                bw.Write(RadioStations.Count);
                 for (int i = 0; i < RadioStations.Count; i++)
                 {
-                    bw.Write((String)RadioStations[i].StationName);
-                    bw.Write((int)RadioStations[i].NumberOfTracks);
-                    bw.Write((String)RadioStations[i].SearchCriteria);
+                    bw.Write(RadioStations[i].StationName);
+                    bw.Write(RadioStations[i].NumberOfTracks);
+                    bw.Write(RadioStations[i].SearchCriteria);
                     // A length of 0 is the "no logo" marker that the loader checks for.
                     if (RadioStations[i].StationLogo != null)
                     {
                         byte[] bitmap = cRadioHelper.BitmapToByteArray(RadioStations[i].StationLogo);
-                        bw.Write((int)bitmap.Length);
-                        bw.Write((byte[])bitmap);
+                        bw.Write(bitmap.Length);
+                        bw.Write(bitmap);
                     }
                     else
                     {
-                        bw.Write((int)0);
+                        bw.Write(0);
                     }
-                    bw.Write((int)RadioStations[i].Genres.Count);
+                    bw.Write(RadioStations[i].Genres.Count);
                     for (int j = 0; j < RadioStations[i].Genres.Count; j++)
-                        bw.Write((String)RadioStations[i].Genres[j]);
-                    bw.Write((int)RadioStations[i].NoWords.Count);
+                        bw.Write(RadioStations[i].Genres[j]);
+                    bw.Write(RadioStations[i].NoWords.Count);
                     for (int j = 0; j < RadioStations[i].NoWords.Count; j++)
-                        bw.Write((String)RadioStations[i].NoWords[j]);
-                    bw.Write((int)RadioStations[i].Years.Count);
+                        bw.Write(RadioStations[i].NoWords[j]);
+                    bw.Write(RadioStations[i].Years.Count);
                     for (int j = 0; j < RadioStations[i].Years.Count; j++)
-                        bw.Write((String)RadioStations[i].Years[j]);
+                        bw.Write(RadioStations[i].Years[j]);
                 }
             }
             catch (Exception E)
@@ -151,25 +151,25 @@ namespace Universal_JukeBox
                     for (int i = 0; i < StationsCount; i++)
                     {
                         cRadioStation Station = new cRadioStation();
-                        Station.StationName = (String)br.ReadString();
-                        Station.NumberOfTracks = (int)br.ReadInt32();
-                        Station.SearchCriteria = (String)br.ReadString();
-                        int bitmapCount = (int)br.ReadInt32();
+                        Station.StationName = br.ReadString();
+                        Station.NumberOfTracks = br.ReadInt32();
+                        Station.SearchCriteria = br.ReadString();
+                        int bitmapCount = br.ReadInt32();
                         // With a length of 0 no bytes follow, and StationLogo stays null.
                         if (bitmapCount > 0)
                         {
-                            byte[] bitmapbytes = (byte[])br.ReadBytes(bitmapCount);
+                            byte[] bitmapbytes = br.ReadBytes(bitmapCount);
                             Station.StationLogo = cRadioHelper.ByteArrayToImage(bitmapbytes);
                         }
-                        int GenresCount = (int)br.ReadInt32();
+                        int GenresCount = br.ReadInt32();
                         for (int j = 0; j < GenresCount; j++)
-                            Station.Genres.Add((String)br.ReadString());
-                        int NoWordsCount = (int)br.ReadInt32();
+                            Station.Genres.Add(br.ReadString());
+                        int NoWordsCount = br.ReadInt32();
                         for (int j = 0; j < NoWordsCount; j++)
-                            Station.NoWords.Add((String)br.ReadString());
-                        int YearsCount = (int)br.ReadInt32();
+                            Station.NoWords.Add(br.ReadString());
+                        int YearsCount = br.ReadInt32();
                         for (int j = 0; j < YearsCount; j++)
-                            Station.Years.Add((String)br.ReadString());
+                            Station.Years.Add(br.ReadString());
                         Stations.Add(Station);
                     }
                 }
