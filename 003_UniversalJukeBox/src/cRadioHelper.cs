@@ -40,8 +40,7 @@ namespace Universal_JukeBox
         {
             // Convert Byte[] to Bitmap
             MemoryStream ms = new MemoryStream(bmpBytes,false);
-            Bitmap bm = new Bitmap(ms);
-            return bm;
+            return new Bitmap(ms);
         }
         /// <summary>
         /// A null bitmap yields the one-byte array { 255 }, never an empty array. SaveRadioStations
@@ -51,13 +50,11 @@ namespace Universal_JukeBox
         {
             if (bmp != null)
             {
-                byte[] returnByteArray = (byte[])TypeDescriptor.GetConverter(bmp).ConvertTo(bmp, typeof(byte[]));
-                return returnByteArray;
+                return (byte[])TypeDescriptor.GetConverter(bmp).ConvertTo(bmp, typeof(byte[]));
             }
             else
             {
-                byte[] defaultarr ={ 255 };
-                return defaultarr;
+                return new byte[] { 255 };
             }
         }
         /// <summary>
