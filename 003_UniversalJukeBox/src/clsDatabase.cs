@@ -129,7 +129,6 @@ namespace Universal_JukeBox
             cFile File;
             OleDbCommand cmd;
             OleDbDataReader dr = null;
-            cFileSystem FileSystem = new cFileSystem();
             string SortBy = "";
             string Genres = "";
             string SortWay = SortDesc == false ? " ASC" : "DESC";
@@ -183,14 +182,12 @@ namespace Universal_JukeBox
                 }
                 else
                 {
-                    string strQry = "SELECT\r\n\t\t\t\t\t\t\t\t" +
+                    cmd = new OleDbCommand("SELECT\r\n\t\t\t\t\t\t\t\t" +
                                                 "TAB_FILES.*\r\n\t\t\t\t\t\t\t" +
                                             "FROM\r\n\t\t\t\t\t\t\t\t" +
                                                 "TAB_FILES\r\n\t\t\t\t\t\t\t" +
                                             "WHERE\r\n\t\t\t\t\t\t\t\t" +
-                                                "FolderID = " + this.m_ID + SortBy;
-
-                    cmd = new OleDbCommand(strQry, Con);
+                                                "FolderID = " + this.m_ID + SortBy, Con);
                 }
 
                 // A DBNull in any of the int, double, bool or DateTime columns makes its cast
