@@ -26,8 +26,7 @@ namespace Universal_JukeBox
             try
             {
                 OleDbCommand command1 = new OleDbCommand("SELECT PropertyValue from TAB_SETTINGS WHERE PropertyName = 'Version'", Con);
-                string Version = command1.ExecuteScalar().ToString();
-                return int.Parse(Version);
+                return int.Parse(command1.ExecuteScalar().ToString());
             }
             catch
             {
