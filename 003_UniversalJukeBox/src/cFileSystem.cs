@@ -1345,7 +1345,7 @@ namespace Universal_JukeBox {
         ///   Either <see langword="true" />, or <see langword="false" />
         /// </returns>
         public bool FileExistsInDB(string FileName, string FolderPath, OleDbConnection Con, ref System.DateTime FileModifiedDate) {
-            OleDbParameter Prm = new OleDbParameter();
+            OleDbParameter Prm;
             OleDbCommand Cmd = new OleDbCommand("SELECT TAB_FILES.FileName,TAB_FILES.dateModified FROM TAB_FILES INNER JOIN TAB_FOLDERS ON TAB_FOLDERS.ID = TAB_FILES.FolderID WHERE TAB_FILES.FILENAME = @FileName AND TAB_FOLDERS.FOLDERPATH = @FolderPath", Con);
             OleDbDataReader Rdr = null;
             Prm = new OleDbParameter();
@@ -1393,7 +1393,7 @@ namespace Universal_JukeBox {
         ///   Either <see langword="true" />, or <see langword="false" />
         /// </returns>
         public bool FileExistsInDB(string FileName, int FileLength, OleDbConnection Con) {
-            OleDbParameter Prm = new OleDbParameter();
+            OleDbParameter Prm;
             OleDbCommand Cmd = new OleDbCommand("SELECT TAB_FILES.FileName FROM TAB_FILES WHERE TAB_FILES.FILENAME = @FileName AND TAB_FILES.attDataSize = @DataSize", Con);
             Prm = new OleDbParameter();
             Prm.DbType = DbType.String;
@@ -1435,7 +1435,7 @@ namespace Universal_JukeBox {
         ///   String value with the filepath or Empty String.
         /// </returns>
         public string GetDBFile(string FileName, int FileLength, OleDbConnection Con) {
-            OleDbParameter Prm = new OleDbParameter();
+            OleDbParameter Prm;
             OleDbDataReader Drdr = null;
             OleDbCommand Cmd = new OleDbCommand("SELECT TAB_FILES.FileName,TAB_FOLDERS.FolderPath FROM TAB_FILES INNER JOIN TAB_FOLDERS ON TAB_FOLDERS.ID = TAB_FILES.FolderID WHERE TAB_FILES.FILENAME = @FileName AND TAB_FILES.attDataSize = @DataSize", Con);
             Prm = new OleDbParameter();
