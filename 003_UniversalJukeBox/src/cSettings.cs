@@ -831,9 +831,8 @@ namespace Universal_JukeBox
               {
                 this.m_ScanPaths.Add(Data.ReadString());
               }
-              // This count belongs to ScanExtensions, even though its name suggests scan paths.
-              int ScanPathNums = Data.ReadInt32();
-              for (I = 0; I < ScanPathNums; I++)
+              int ScanExtensionsCount = Data.ReadInt32();
+              for (I = 0; I < ScanExtensionsCount; I++)
               {
                 this.m_ScanExtensions.Add(Data.ReadString());
               }
