@@ -1011,77 +1011,77 @@ namespace Universal_JukeBox
         Data.Write((int)m_SortFolderOrder);
         Data.Write((int)m_SortPlaylistOrder);
         // The Int32 count comes first, so LoadSettings knows how many items follow.
-        Data.Write((int)m_ScanPaths.Count);
+        Data.Write(m_ScanPaths.Count);
         for (I = 0; I < this.m_ScanPaths.Count; I++)
         {
           Data.Write((string)m_ScanPaths[I]);
         }
-        Data.Write((int)m_ScanExtensions.Count);
+        Data.Write(m_ScanExtensions.Count);
         for (I = 0; I < this.m_ScanExtensions.Count; I++)
         {
           Data.Write((string)m_ScanExtensions[I]);
         }
-        Data.Write((int)m_ScanExclutions.Count);
+        Data.Write(m_ScanExclutions.Count);
         for (I = 0; I < this.m_ScanExclutions.Count; I++)
         {
           Data.Write((string)m_ScanExclutions[I]);
         }
-        Data.Write((int)m_WindowWidth);
-        Data.Write((int)m_WindowsHeight);
-        Data.Write((int)m_WindowState);
+        Data.Write(m_WindowWidth);
+        Data.Write(m_WindowsHeight);
+        Data.Write(m_WindowState);
 
-        Data.Write((int)m_SystemFolderColumnWidths.Count);
+        Data.Write(m_SystemFolderColumnWidths.Count);
         for (I = 0; I < this.m_SystemFolderColumnWidths.Count; I++)
         {
           Data.Write((int)m_SystemFolderColumnWidths[I]);
         }
 
-        Data.Write((int)m_FileColumnWidths.Count);
+        Data.Write(m_FileColumnWidths.Count);
         for (I = 0; I < this.m_FileColumnWidths.Count; I++)
         {
           Data.Write((int)m_FileColumnWidths[I]);
         }
 
-        Data.Write((int)m_PlaylistColumnWidths.Count);
+        Data.Write(m_PlaylistColumnWidths.Count);
         for (I = 0; I < this.m_PlaylistColumnWidths.Count; I++)
         {
           Data.Write((int)m_PlaylistColumnWidths[I]);
         }
 
-        Data.Write((int)m_PartylistColumnWidths.Count);
+        Data.Write(m_PartylistColumnWidths.Count);
         for (I = 0; I < this.m_PartylistColumnWidths.Count; I++)
         {
           Data.Write((int)m_PartylistColumnWidths[I]);
         }
 
-        Data.Write((int)m_SplitterHDistance);
-        Data.Write((int)m_SplitterVDistance);
-        Data.Write((int)m_FileColumnVisible.Count);
+        Data.Write(m_SplitterHDistance);
+        Data.Write(m_SplitterVDistance);
+        Data.Write(m_FileColumnVisible.Count);
         for (I = 0; I < this.m_FileColumnVisible.Count; I++)
         {
           Data.Write((bool)m_FileColumnVisible[I]);
         }
-        Data.Write((int)m_ScanPathsEnabled.Count);
+        Data.Write(m_ScanPathsEnabled.Count);
         for (I = 0; I < this.m_ScanPathsEnabled.Count; I++)
         {
           Data.Write((bool)m_ScanPathsEnabled[I]);
         }
-        Data.Write((int)m_LastPlaylistID);
-        Data.Write((int)m_LastPlaylistFileID);
-        Data.Write((int)m_VisualizationMode);
+        Data.Write(m_LastPlaylistID);
+        Data.Write(m_LastPlaylistFileID);
+        Data.Write(m_VisualizationMode);
         Data.Write((int)m_TrackMode);
         Data.Write((int)m_ListMode);
-        Data.Write((bool)m_MinimizeToTray);
-        Data.Write((bool)m_AllowOneInstanceOnly);
-        Data.Write((int)m_RzFlag);
-        Data.Write((int)m_FMOD_SpectrumSeparation);
-        Data.Write((int)m_FMOD_SPECTRUMSIZE);
-        Data.Write((int)m_FMOD_WAVEDATASIZE);
-        Data.Write((int)m_FMOD_SmoothingMode);
-        Data.Write((bool)m_FMOD_AutoRedraw);
-        Data.Write((bool)m_FMOD_DrawPeak);
-        Data.Write((bool)m_FMOD_DrawGrid);
-        Data.Write((bool)m_FMOD_UseExternalVU);
+        Data.Write(m_MinimizeToTray);
+        Data.Write(m_AllowOneInstanceOnly);
+        Data.Write(m_RzFlag);
+        Data.Write(m_FMOD_SpectrumSeparation);
+        Data.Write(m_FMOD_SPECTRUMSIZE);
+        Data.Write(m_FMOD_WAVEDATASIZE);
+        Data.Write(m_FMOD_SmoothingMode);
+        Data.Write(m_FMOD_AutoRedraw);
+        Data.Write(m_FMOD_DrawPeak);
+        Data.Write(m_FMOD_DrawGrid);
+        Data.Write(m_FMOD_UseExternalVU);
         // A null list is written as an empty list, so LoadSettings always finds a count at this
         // position.
         if (m_RandomPlayedTracks != null)
@@ -1094,7 +1094,7 @@ namespace Universal_JukeBox
         }
         else
         {
-          Data.Write((int)0);
+          Data.Write(0);
         }
         // Save the size of the properties array
         Data.Write(CustomProperties.Items.Count);
@@ -1115,12 +1115,12 @@ namespace Universal_JukeBox
 
         // Widened to double to match the ReadDouble in LoadSettings.
         Data.Write((double)m_Volume);
-        Data.Write((bool)m_Muted);
+        Data.Write(m_Muted);
         Data.Write(CopyToFolder);
         Data.Write((int)TrayVisType);
-        Data.Write((int)RadioStationIndex);
-        Data.Write((int)ColorSchemeIndex);
-        Data.Write((bool)PartyMode);
+        Data.Write(RadioStationIndex);
+        Data.Write(ColorSchemeIndex);
+        Data.Write(PartyMode);
 
         Data.Write(Password);
         Data.Write(MasterMode);
