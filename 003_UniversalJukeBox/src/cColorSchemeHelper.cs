@@ -28,10 +28,9 @@ namespace Universal_JukeBox
           Data = new BinaryReader(TheFile);
 
           int I = 0;
-          int ElementCount = 0;
           // Each scheme is stored as a name string followed by 27 Int32 ARGB colours. The reads
           // must stay in the same order as the writes in SaveColorSchemes.
-          ElementCount = Data.ReadInt32();
+          int ElementCount = Data.ReadInt32();
           for (I = 0; I < ElementCount; I++)
           {
             cColorScheme CS = new cColorScheme();

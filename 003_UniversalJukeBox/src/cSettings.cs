@@ -920,8 +920,7 @@ namespace Universal_JukeBox
               int _HotKeys = Data.ReadInt32();
               for (I = 0; I < _HotKeys; I++)
               {
-                vbAccelerator.Components.HotKey.HotKey HK = new vbAccelerator.Components.HotKey.HotKey(Data.ReadString(), (System.Windows.Forms.Keys)Data.ReadInt32(), (vbAccelerator.Components.HotKey.HotKey.HotKeyModifiers)Data.ReadInt32());
-                this.HotKeys.Add(HK);
+                this.HotKeys.Add(new vbAccelerator.Components.HotKey.HotKey(Data.ReadString(), (System.Windows.Forms.Keys)Data.ReadInt32(), (vbAccelerator.Components.HotKey.HotKey.HotKeyModifiers)Data.ReadInt32()));
               }
 
               // Stored as a double, while the field is a float. The value is narrowed back here.

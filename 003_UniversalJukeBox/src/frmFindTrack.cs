@@ -368,15 +368,13 @@ namespace Universal_JukeBox
             {
                 frmPlaylists frm = new frmPlaylists();
                 cFileSystem cf = new cFileSystem();
-                DialogResult res;
                 int NewPlaylistID = -1;
 
                 int i = 0;
 
                 // Only an OK result yields a new playlist ID; any other result leaves without
                 // adding tracks.
-                res = frm.ShowDialog((IWin32Window)this.Owner);
-                if (res == System.Windows.Forms.DialogResult.OK)
+                if (frm.ShowDialog((IWin32Window)this.Owner) == System.Windows.Forms.DialogResult.OK)
                 {
                     NewPlaylistID = frm.NewPlaylistID;
                 }
@@ -513,12 +511,10 @@ namespace Universal_JukeBox
 
 
                 FolderBrowserDialog fbd = new FolderBrowserDialog();
-                DialogResult res;
 
-                res = fbd.ShowDialog();
                 // The chosen folder is saved to the settings, so later menus offer it for direct
                 // copy, and then the current selection is copied.
-                if (res == DialogResult.OK)
+                if (fbd.ShowDialog() == DialogResult.OK)
                 {
                     ((frmMain)this.Owner).Settings.CopyToFolder = fbd.SelectedPath;
                     CopySelectedFiles();
