@@ -74,7 +74,7 @@ namespace Universal_JukeBox
         else
         {
           // If this is the main-conf path - try to load the other
-          if (PathOrg == (string)null)
+          if (PathOrg == null)
           {
             cErrorHandler.ShowError(new Exception("Unable to locate file \"colorschemes.clr\".\n"), "cSettings", "\n\nTrying to load default!");
           }

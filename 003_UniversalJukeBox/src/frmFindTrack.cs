@@ -374,7 +374,7 @@ namespace Universal_JukeBox
 
                 // Only an OK result yields a new playlist ID; any other result leaves without
                 // adding tracks.
-                if (frm.ShowDialog((IWin32Window)this.Owner) == System.Windows.Forms.DialogResult.OK)
+                if (frm.ShowDialog(this.Owner) == System.Windows.Forms.DialogResult.OK)
                 {
                     NewPlaylistID = frm.NewPlaylistID;
                 }
