@@ -101,8 +101,7 @@ namespace Universal_JukeBox
 
             HotKeyPressed += new vbAccelerator.Components.HotKey.HotKeyPressedEventHandler(this.hotKey_Pressed);
 
-            string slocalAppData = "";
-            slocalAppData = System.IO.Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)
+            string slocalAppData = System.IO.Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)
                 , @"DalleTor\Universal JukeBox");
 
 
@@ -253,8 +252,7 @@ namespace Universal_JukeBox
 
 
 
-                String sMsg = "";
-                sMsg = "This version of Universal Jukebox keeps it's data-files in a new location, ";
+                String sMsg = "This version of Universal Jukebox keeps it's data-files in a new location, ";
                 sMsg += "which differes from earlier versions, to improve Windows Vista compatibility.\n\n";
                 sMsg += "It is detected that your system contains files from a such earlier version of Universal JukeBox. ";
                 sMsg += "To keep your existing data-files, it is recomended that you transfer these data-files to the new location.\n\n";
@@ -569,8 +567,7 @@ namespace Universal_JukeBox
 
             if (Settings.LastFilePath.Length > 0)
             {
-                bool blnF = LoadFile(Settings.LastFilePath);
-                if (blnF)
+                if (LoadFile(Settings.LastFilePath))
                 {
                     Play(true);
                     // The last track is started paused, then moved to the saved position, so the
