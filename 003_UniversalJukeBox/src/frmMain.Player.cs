@@ -149,20 +149,20 @@ namespace Universal_JukeBox
             g.Clear(Color.Black);
             // Eight bit lamps share the width minus a 2-pixel margin. For example, a width of 82
             // gives 10 pixels per lamp.
-            float w = (picExVu.Width - 2) / (float)8;
-            System.Drawing.Font f = new Font("Arial", 6);
+            float LampWidth = (picExVu.Width - 2) / (float)8;
+            System.Drawing.Font LabelFont = new Font("Arial", 6);
 
-            g.DrawString("Parallel-Port", f, Brushes.White, (picExVu.Width / 2) - (g.MeasureString("Parallel-Port", f).Width / (float)2), 1); 
+            g.DrawString("Parallel-Port", LabelFont, Brushes.White, (picExVu.Width / 2) - (g.MeasureString("Parallel-Port", LabelFont).Width / (float)2), 1); 
             for (int Loop = 0; Loop < 8; Loop++)
             {
                 if (Bits[Loop])
-                    g.FillEllipse(Brushes.Red, Loop * w, 12, w, w);
+                    g.FillEllipse(Brushes.Red, Loop * LampWidth, 12, LampWidth, LampWidth);
                 else
-                    g.FillEllipse(Brushes.Brown, Loop * w, 12, w, w);
-                g.DrawString(Loop.ToString(), f, Brushes.White, Loop * w + 1, w * 2.8f);
+                    g.FillEllipse(Brushes.Brown, Loop * LampWidth, 12, LampWidth, LampWidth);
+                g.DrawString(Loop.ToString(), LabelFont, Brushes.White, Loop * LampWidth + 1, LampWidth * 2.8f);
             }
             g.Dispose();
-            f.Dispose();
+            LabelFont.Dispose();
             if (picExVu.Image != null) picExVu.Image.Dispose();
             picExVu.Image = Bmp;
         }
@@ -439,23 +439,23 @@ namespace Universal_JukeBox
             lcd5.InitializeDisplay();
 
 
-            cVista v = new cVista();
-            if (!v.isVista)
+            cVista Vista = new cVista();
+            if (!Vista.isVista)
             {
                 mnuVistaPerformance.Enabled = false;
             }
             else
             {
-                Double d = v.GetPerformanceScore()[0].index_BASE;
+                Double Score = Vista.GetPerformanceScore()[0].index_BASE;
                 // A base performance score below 3 adds a slow-performance warning to the title
                 // bar.
-                if (d < 3)
+                if (Score < 3)
                 {
-                    this.Text = this.Text + " [Vista Performance Index:" + d.ToString("0.0") + " - Very low performance, Universal JukeBox may run slowly!";
+                    this.Text = this.Text + " [Vista Performance Index:" + Score.ToString("0.0") + " - Very low performance, Universal JukeBox may run slowly!";
                 }
                 else
                 {
-                    this.Text = this.Text + " [Vista Performance Index:" + d.ToString("0.0") + " - Universal JukeBox should run smoothly]";
+                    this.Text = this.Text + " [Vista Performance Index:" + Score.ToString("0.0") + " - Universal JukeBox should run smoothly]";
                 }
             }
 
@@ -856,12 +856,12 @@ namespace Universal_JukeBox
 
             FMOD.RESULT result;
 
-            int I = 0;
+            int TrackIndex = 0;
             if (CDFile)
             {
 
                 //Play CD
-                I = Convert.ToInt32(Path.Substring(Path.ToLower().IndexOf("track") + 5, 2));
+                TrackIndex = Convert.ToInt32(Path.Substring(Path.ToLower().IndexOf("track") + 5, 2));
 
 
                 // The drive part is everything before the first backslash, e.g. "D:". The CD is
@@ -879,7 +879,7 @@ namespace Universal_JukeBox
                     }
                 }
 
-                result = cdsound.getSubSound(I, ref sound[_PrimaryChannelIndex]);
+                result = cdsound.getSubSound(TrackIndex, ref sound[_PrimaryChannelIndex]);
                 // The CD track is played paused and then stopped, so the channel is left not
                 // playing. Play() therefore starts the sound fresh.
                 result = system.playSound(FMOD.CHANNELINDEX.FREE, sound[_PrimaryChannelIndex], true, ref channel[_PrimaryChannelIndex]);
@@ -1096,8 +1096,8 @@ namespace Universal_JukeBox
                 Graphics g = Graphics.FromImage(_TraySpectrum);
                 if (Settings.TrayVisType == cSettings.TrayVisTypes.tvScope)
                 {
-                    cFMODDisplay.VisType V = cFMODDisplay.VisType.Oscilliscope;
-                    FMODDisplay.DrawVisualization(ref system, ref _PicTray, ref V, false);
+                    cFMODDisplay.VisType ScopeType = cFMODDisplay.VisType.Oscilliscope;
+                    FMODDisplay.DrawVisualization(ref system, ref _PicTray, ref ScopeType, false);
                     g.DrawImage(_PicTray.Image, 0, 0);
                 }
                 else if (Settings.TrayVisType == cSettings.TrayVisTypes.tvVUMeters)
