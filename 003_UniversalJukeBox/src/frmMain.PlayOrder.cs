@@ -58,7 +58,7 @@ namespace Universal_JukeBox
                 Files = clsFolder.GetDBPlaylistFiles(this.Settings.LastPlaylistID, m_PlaylistSort, this.Con);
                 if (Files == null) return;
                 if (Files.Count == 0) return;
-                if ((((int)this.Settings.LastPlaylistID)) == 0) { MessageBox.Show("Fatal error, we need to investigate this!"); }
+                if (this.Settings.LastPlaylistID == 0) { MessageBox.Show("Fatal error, we need to investigate this!"); }
                 firstID = clsFileSystem.GetPlaylistFirstID(this.Settings.LastPlaylistID, this.Con);
             }
 
@@ -114,7 +114,7 @@ namespace Universal_JukeBox
                 Files = clsFolder.GetDBPlaylistFiles(this.Settings.LastPlaylistID, m_PlaylistSort, this.Con);
                 if (Files == null) return;
                 if (Files.Count == 0) return;
-                if ((((int)this.Settings.LastPlaylistID)) == 0) { MessageBox.Show("Fatal error, we need to investigate this!"); }
+                if (this.Settings.LastPlaylistID == 0) { MessageBox.Show("Fatal error, we need to investigate this!"); }
                 // For playlists the fallback ID is the first playlist entry, used when the current
                 // track is last or is no longer found.
                 lastid = clsFileSystem.GetPlaylistFirstID(this.Settings.LastPlaylistID, this.Con);
@@ -665,7 +665,7 @@ namespace Universal_JukeBox
                                 // After the list has moved on, play starts at the first track.
                                 // Otherwise PlayNextTrack would look for the old current track in
                                 // the new list.
-                                if ((int)this.Settings.ListMode == (int)cSettings.ListModes.NextList)
+                                if (this.Settings.ListMode == cSettings.ListModes.NextList)
                                 {
                                     this.PlayFirstTrack();
                                 }
@@ -1101,7 +1101,7 @@ namespace Universal_JukeBox
                 Files = clsFolder.GetDBPlaylistFiles(this.Settings.LastPlaylistID, m_PlaylistSort, this.Con);
                 if (Files == null) return false;
                 if (Files.Count == 0) return false;
-                if ((((int)this.Settings.LastPlaylistID)) == 0) { MessageBox.Show("Fatal error, we need to investigate this!"); }
+                if (this.Settings.LastPlaylistID == 0) { MessageBox.Show("Fatal error, we need to investigate this!"); }
             }
 
             cFile tempFile;
