@@ -120,16 +120,16 @@ namespace Universal_JukeBox
                 lastid = clsFileSystem.GetPlaylistFirstID(this.Settings.LastPlaylistID, this.Con);
             }
 
-            bool gofirst = false;
+            bool get_next = false;
             bool newone = false;
             // The loop marks the current track, then plays the entry after it. If the current
             // track is last or missing, newone stays false and the code wraps to the first file.
-            foreach (var voffile in Files)
+            foreach (var file in Files)
             {
-                if (gofirst)
+                if (get_next)
                 {
                     newone = true;
-                    HandleFileSelect(voffile.FolderPath, voffile.FileName, false, voffile.ID, false);
+                    HandleFileSelect(file.FolderPath, file.FileName, false, file.ID, false);
                     if (this.Settings.PlayingFromPlaylist)
                     {
                         if ((int)lstFiles.Tag == this.Settings.LastPlaylistID || mnuAlwaysTrackPlaying.Checked)
@@ -148,16 +148,16 @@ namespace Universal_JukeBox
                 }
                 if (this.Settings.PlayingFromPlaylist)
                 {
-                    if (voffile.ID == this.Settings.LastPlaylistFileID)
+                    if (file.ID == this.Settings.LastPlaylistFileID)
                     {
-                        gofirst = true;
+                        get_next = true;
                     }
                 }
                 else
                 {
-                    if (voffile.FileName == this.Settings.LastFileID)
+                    if (file.FileName == this.Settings.LastFileID)
                     {
-                        gofirst = true;
+                        get_next = true;
                     }
                 }
             }
@@ -221,11 +221,11 @@ namespace Universal_JukeBox
 
             cFile last = new cFile();
             bool newone = false;
-            foreach (var voffile in Files)
+            foreach (var file in Files)
             {
                 if (this.Settings.PlayingFromPlaylist)
                 {
-                    if (voffile.ID == this.Settings.LastPlaylistFileID)
+                    if (file.ID == this.Settings.LastPlaylistFileID)
                     {
                         // If the current track is the first one there is nothing before it. The
                         // loop just goes on, newone stays false, and the code wraps to the last
@@ -239,11 +239,11 @@ namespace Universal_JukeBox
                         }
                         break;
                     }
-                    last = voffile;
+                    last = file;
                 }
                 else
                 {
-                    if (voffile.FileName == this.Settings.LastFileID)
+                    if (file.FileName == this.Settings.LastFileID)
                     {
                         if (last.FolderPath == null) continue;
                         newone = true;
@@ -254,7 +254,7 @@ namespace Universal_JukeBox
                         }
                         break;
                     }
-                    last = voffile;
+                    last = file;
                 }
             }
             if (!newone)
@@ -575,14 +575,13 @@ namespace Universal_JukeBox
                     int i;
                     // Party item tags are ';'-separated. Fields 2 and 3 hold the numeric IDs
                     // passed to RemovePlaylistTrack.
-                    string s = ((string)lstPartyMode.Items[0].Tag);
-                    string[] bwah = s.Split(new char[] { ';' });
+                    string[] tagFields = ((string)lstPartyMode.Items[0].Tag).Split(new char[] { ';' });
                     int ind = -1;
                     if (lstPartyMode.SelectedItems.Count != 0)
                         ind = lstPartyMode.SelectedItems[0].Index;
 
                     // delete current item from the DB ( yes just delete it simple as that, not like normal playlists
-                    if (!clsFileSystem.RemovePlaylistTrack(Convert.ToInt32(bwah[3]), Convert.ToInt32(bwah[2]), this.Con))
+                    if (!clsFileSystem.RemovePlaylistTrack(Convert.ToInt32(tagFields[3]), Convert.ToInt32(tagFields[2]), this.Con))
                     {
                         return;
                     }
@@ -735,7 +734,7 @@ namespace Universal_JukeBox
         #region CurrentPlayingListSelected
         private bool CurrentPlayingListSelected()
         {
-            bool b = false;
+            bool selected = false;
             if (this.Settings.PlayingFromPlaylist)
             {
                 if (lstPlayLists.SelectedItems.Count > 0)
@@ -744,7 +743,7 @@ namespace Universal_JukeBox
                     // matches how LastPlaylistID and LastFolderID are stored.
                     if (this.Settings.LastPlaylistID == (int)lstPlayLists.SelectedItems[0].Tag)
                     {
-                        b = true;
+                        selected = true;
                     }
                 }
             }
@@ -754,11 +753,11 @@ namespace Universal_JukeBox
                 {
                     if (this.Settings.LastFolderID == (string)lstSystemFolders.SelectedItems[0].Tag)
                     {
-                        b = true;
+                        selected = true;
                     }
                 }
             }
-            return b;
+            return selected;
         }
         #endregion
 
