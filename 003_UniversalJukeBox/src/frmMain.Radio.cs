@@ -13,12 +13,12 @@ namespace Universal_JukeBox
         /// </summary>
         private void RadioClick(object sender, MouseEventArgs e)
         {
-            int i = (int)((ToolStripItem)sender).Tag;
-            if (i == -2)
+            int StationIndex = (int)((ToolStripItem)sender).Tag;
+            if (StationIndex == -2)
             {
                 EditRadioStations();
             }
-            else if (i == -1)
+            else if (StationIndex == -1)
             {
                 TurnRadioOFF();
             }
@@ -27,7 +27,7 @@ namespace Universal_JukeBox
                 // Picking a station leaves playlist mode, so the radio takes over as the track
                 // source.
                 Settings.PlayingFromPlaylist = false;
-                Settings.RadioStationIndex = i;
+                Settings.RadioStationIndex = StationIndex;
                 StartRadio(true);
             }
         }
