@@ -19,12 +19,12 @@ namespace Universal_JukeBox
             frmRIE.ShowDialog(this);
             if (frmRIE.DialogResult == DialogResult.OK)
             {
-                List<cRadioStation> R = new List<cRadioStation>();
+                List<cRadioStation> SelectedStations = new List<cRadioStation>();
                 for (int i = 0; i < frmRIE.Checked.Length; i++)
                 {
                     if (frmRIE.Checked[i])
                     {
-                        R.Add(frmRIE.RadioStations[i]);
+                        SelectedStations.Add(frmRIE.RadioStations[i]);
                     }
                 }
 
@@ -40,7 +40,7 @@ namespace Universal_JukeBox
                     return;
                 }
 
-                cRadioHelper.SaveRadioStations(R, saveFileDialog1.FileName);
+                cRadioHelper.SaveRadioStations(SelectedStations, saveFileDialog1.FileName);
             }
             frmRIE.Dispose();
         }
