@@ -31,10 +31,9 @@ namespace Universal_JukeBox
                 saveFileDialog1.OverwritePrompt = true;
                 saveFileDialog1.Filter = "Radio Stations|*.ujr";
                 saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                DialogResult DR = saveFileDialog1.ShowDialog();
                 // If the save dialog is cancelled, the method returns early, after disposing
                 // frmRIE.
-                if (DR != DialogResult.OK)
+                if (saveFileDialog1.ShowDialog() != DialogResult.OK)
                 {
                     frmRIE.Dispose();
                     return;
