@@ -1174,13 +1174,13 @@ namespace Universal_JukeBox
         }
         private uint GetSongLength_Precise()
         {
-            uint ms = 0;
+            uint samples = 0;
             if (sound[_PrimaryChannelIndex] != null)
             {
-                // This length is in PCM samples, not milliseconds, despite the variable name. It
-                // is 0 when no sound is loaded.
-                sound[_PrimaryChannelIndex].getLength(ref ms, TIMEUNIT.PCM);
-                return ms;
+                // This length is in PCM samples, not milliseconds. It is 0 when no sound is
+                // loaded.
+                sound[_PrimaryChannelIndex].getLength(ref samples, TIMEUNIT.PCM);
+                return samples;
             }
             else
             {
