@@ -94,7 +94,7 @@ namespace Universal_JukeBox
         /// </summary>
         private void PlayNextTrack()
         {
-            int lastid = -1; // just used to save time to find lastid
+            int firstID = -1; // just used to save time to find firstID
             cFileSystem clsFileSystem = new cFileSystem();
             cFolder clsFolder;
             List<cFile> Files;
@@ -117,7 +117,7 @@ namespace Universal_JukeBox
                 if (this.Settings.LastPlaylistID == 0) { MessageBox.Show("Fatal error, we need to investigate this!"); }
                 // For playlists the fallback ID is the first playlist entry, used when the current
                 // track is last or is no longer found.
-                lastid = clsFileSystem.GetPlaylistFirstID(this.Settings.LastPlaylistID, this.Con);
+                firstID = clsFileSystem.GetPlaylistFirstID(this.Settings.LastPlaylistID, this.Con);
             }
 
             bool get_next = false;
@@ -164,8 +164,8 @@ namespace Universal_JukeBox
 
             if (!newone)
             {
-                // The wrap-around goes to the first file. In folder mode lastid stays -1.
-                HandleFileSelect(Files[0].FolderPath, Files[0].FileName, false, lastid, false);
+                // The wrap-around goes to the first file. In folder mode firstID stays -1.
+                HandleFileSelect(Files[0].FolderPath, Files[0].FileName, false, firstID, false);
                 if (this.Settings.PlayingFromPlaylist)
                 {
                     if ((int)lstFiles.Tag == this.Settings.LastPlaylistID || mnuAlwaysTrackPlaying.Checked)
