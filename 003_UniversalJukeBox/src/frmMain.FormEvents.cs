@@ -562,7 +562,7 @@ namespace Universal_JukeBox
             // its values contiguous up to 5.
             if ((int)Visualization < 5)
             {
-                Visualization = (cFMODDisplay.VisType)Visualization + 1;
+                Visualization = Visualization + 1;
             }
             else
             {
