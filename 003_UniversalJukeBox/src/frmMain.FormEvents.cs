@@ -560,7 +560,7 @@ namespace Universal_JukeBox
         {
             // Values 0 to 5 are cycled, wrapping after 5 back to Spectrum, so the enum must keep
             // its values contiguous up to 5.
-            if ((int)Visualization < 5)
+            if (Visualization < cFMODDisplay.VisType.SpectrumLinearGradient)
             {
                 Visualization = Visualization + 1;
             }

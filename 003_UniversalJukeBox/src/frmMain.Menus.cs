@@ -364,7 +364,7 @@ namespace Universal_JukeBox
             // The track modes cycle through the values 0 to 4 and wrap back to 0.
             int index = (int)Settings.TrackMode;
             index++;
-            if (index > 4) index = 0;
+            if (index > (int)cSettings.TrackModes.RandomTrackRandomList) index = 0;
             return (cSettings.TrackModes)index;
         }
         public cSettings.ListModes GetNextListMode()
@@ -374,7 +374,7 @@ namespace Universal_JukeBox
             int index = (int)Settings.ListMode;
             index++;
             // The list modes cycle through the values 0 to 3 and wrap back to 0.
-            if (index > 3) index = 0;
+            if (index > (int)cSettings.ListModes.Stop) index = 0;
             return (cSettings.ListModes)index;
         }
         #endregion
