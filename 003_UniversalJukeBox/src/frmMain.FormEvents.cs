@@ -691,11 +691,8 @@ namespace Universal_JukeBox
                 mode = frmScan.ScanMode;
                 clear_playlists = frmScan.ClearPlaylists;
 
-                bool WasPlayingOnStart = false;
-                bool WasPausedOnStart = false;
-
-                WasPlayingOnStart = IsPlaying();
-                WasPausedOnStart = IsPaused();
+                bool WasPlayingOnStart = IsPlaying();
+                bool WasPausedOnStart = IsPaused();
 
                 // Playback is stopped during the scan, and the playing and paused state is
                 // captured before that, so it can be restored afterwards.
@@ -760,8 +757,7 @@ namespace Universal_JukeBox
                     {
                         if (WasPlayingOnStart == true)
                         {
-                            bool b = LoadFile(Settings.LastFilePath);
-                            if (b == true)
+                            if (LoadFile(Settings.LastFilePath) == true)
                             {
                                 Play(true);
                                 // The position is set after Play so that the channel exists.
@@ -977,13 +973,11 @@ namespace Universal_JukeBox
             frmPlaylists frm = new frmPlaylists();
             cFileSystem fileSystem = new cFileSystem();
 
-            DialogResult dlg_result;
             int NewPlaylistID = -1;
 
             //just show the frmPlaylists
             //get the playlist id or cancel
-            dlg_result = frm.ShowDialog(this);
-            if (dlg_result == DialogResult.OK)
+            if (frm.ShowDialog(this) == DialogResult.OK)
             {
                 NewPlaylistID = frm.NewPlaylistID;
             }
@@ -1062,14 +1056,12 @@ namespace Universal_JukeBox
             frmPlaylists frm = new frmPlaylists();
             cFileSystem fileSystem = new cFileSystem();
 
-            DialogResult dlg_result;
             int Position = 0;
             int NewPlaylistID = -1;
 
             //just show the frmPlaylists
             //get the playlist id or cancel
-            dlg_result = frm.ShowDialog(this);
-            if (dlg_result == DialogResult.OK)
+            if (frm.ShowDialog(this) == DialogResult.OK)
             {
                 NewPlaylistID = frm.NewPlaylistID;
             }
@@ -1088,8 +1080,7 @@ namespace Universal_JukeBox
                 {
                     Position += 1;
 
-                    string path = (string)lstFiles.SelectedItems[i].Tag;
-                    string filePath = path.Split(';')[0];
+                    string filePath = ((string)lstFiles.SelectedItems[i].Tag).Split(';')[0];
                     string fileName = ((string)lstFiles.SelectedItems[i].Tag).Split(';')[1];
 
                     //add to new playlist
@@ -1105,8 +1096,7 @@ namespace Universal_JukeBox
             cFileSystem fileSystem = new cFileSystem();
 
             int Position = 0;
-            int NewPlaylistID = -1;
-            NewPlaylistID = fileSystem.AddPlaylist(PlaylistName, AutoRenameConflict, Con);
+            int NewPlaylistID = fileSystem.AddPlaylist(PlaylistName, AutoRenameConflict, Con);
 
 
             if (Paths.Count > 0)
@@ -1137,8 +1127,7 @@ namespace Universal_JukeBox
 
                 for (int i = 0; i < lstFiles.SelectedItems.Count; i++)
                 {
-                    string path = (string)lstFiles.SelectedItems[i].Tag;
-                    string filePath = path.Split(';')[0];
+                    string filePath = ((string)lstFiles.SelectedItems[i].Tag).Split(';')[0];
                     string fileName = ((string)lstFiles.SelectedItems[i].Tag).Split(';')[1];
 
                     fileSystem.AddTrackToPlayList((int)mnu.Tag, fileName, filePath, -1, Con);
