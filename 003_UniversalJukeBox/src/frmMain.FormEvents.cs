@@ -343,10 +343,10 @@ namespace Universal_JukeBox
                 SetFileIcons();
             }
 
-            bool b = LoadFile(Settings.LastFilePath);
+            bool Loaded = LoadFile(Settings.LastFilePath);
             if (StartPlay == true)
             {
-                if (b == true)
+                if (Loaded == true)
                 {
                     Play();
                 }
