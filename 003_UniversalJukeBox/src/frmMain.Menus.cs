@@ -307,8 +307,7 @@ namespace Universal_JukeBox
         private void deletePlaylistToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (lstPlayLists.SelectedItems.Count != 1) return;
-            DialogResult result = MessageBox.Show("Delete playlist '" + lstPlayLists.SelectedItems[0].Text + "' ?", "Delete?", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
-            if (result != DialogResult.OK) return;
+            if (MessageBox.Show("Delete playlist '" + lstPlayLists.SelectedItems[0].Text + "' ?", "Delete?", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK) return;
             cFileSystem fs = new cFileSystem();
             if (fs.RemovePlaylist((int)lstPlayLists.SelectedItems[0].Tag, this.Con))
             {
@@ -761,10 +760,9 @@ namespace Universal_JukeBox
         #region SetVolume
         private void SetVolumeFromMousePoint(int Y)
         {
-            float VolumeY = 0f;
             // The top of the bar is full volume and the bottom is silence, e.g. Y = 25 on a
             // 100-pixel bar gives 0.75; drags outside the bar are clamped to 0..1.
-            VolumeY = 1f - ((1f / picVol.Height) * Y);
+            float VolumeY = 1f - ((1f / picVol.Height) * Y);
             if (VolumeY > 1f) VolumeY = 1f;
             if (VolumeY < 0f) VolumeY = 0f;
             SetVolume(VolumeY);
@@ -983,8 +981,7 @@ namespace Universal_JukeBox
                 if (lstSystemFolders.SelectedItems.Count == 1)
                 {
                     // SubItems[3] holds the folder's full path.
-                    string path = lstSystemFolders.SelectedItems[0].SubItems[3].Text;
-                    OpenFolderInExplorer(path);
+                    OpenFolderInExplorer(lstSystemFolders.SelectedItems[0].SubItems[3].Text);
                 }
 
             }
