@@ -34,8 +34,8 @@ namespace Universal_JukeBox
                 {
                     // Tag holds ';'-separated fields; fields 3 and 2 are passed as the two keys
                     // for removing the track.
-                    string[] f = ((string)lstFiles.SelectedItems[0].Tag).Split(';');
-                    if (!fs.RemovePlaylistTrack(Convert.ToInt32(f[3]), Convert.ToInt32(f[2]), this.Con))
+                    string[] fields = ((string)lstFiles.SelectedItems[0].Tag).Split(';');
+                    if (!fs.RemovePlaylistTrack(Convert.ToInt32(fields[3]), Convert.ToInt32(fields[2]), this.Con))
                     {
                         MessageBox.Show("Unable to remove track from playlist!");
                         return;
@@ -127,8 +127,8 @@ namespace Universal_JukeBox
                 lstFiles.Items[i].Text = (i + 1).ToString("000");
                 // Tag holds ';'-separated fields; field 2 is passed as the playlist track key when
                 // saving the sort order.
-                string[] t = ((string)lstFiles.Items[i].Tag).Split(';');
-                fs.SetPlaylistTrackSortID(Convert.ToInt32(t[2]), i + 1, Con);
+                string[] fields = ((string)lstFiles.Items[i].Tag).Split(';');
+                fs.SetPlaylistTrackSortID(Convert.ToInt32(fields[2]), i + 1, Con);
             }
         }
         #endregion
@@ -540,19 +540,19 @@ namespace Universal_JukeBox
                     {
                         HotKeys.Add(Settings.HotKeys[i]);
                     }
-                    catch (Exception e1)
+                    catch (Exception ex)
                     {
-                        errors.Add("Unable to registering HotKey:" + Settings.HotKeys[i].Name + "(" + e1.Message + ")");
+                        errors.Add("Unable to registering HotKey:" + Settings.HotKeys[i].Name + "(" + ex.Message + ")");
                     }
                 }
                 if (errors.Count > 0)
                 {
-                    string e = "";
+                    string list = "";
                     for (int i = 0; i < errors.Count; i++)
                     {
-                        e += errors[i] + Environment.NewLine;
+                        list += errors[i] + Environment.NewLine;
                     }
-                    MessageBox.Show("Unable to register one or more hotkeys:" + Environment.NewLine + Environment.NewLine + e, "Unable to register hotkeys", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("Unable to register one or more hotkeys:" + Environment.NewLine + Environment.NewLine + list, "Unable to register hotkeys", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             catch (Exception e)
