@@ -79,8 +79,7 @@ namespace Universal_JukeBox
         private void pickFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog frmF = new FolderBrowserDialog();
-            DialogResult DR = frmF.ShowDialog();
-            if (DR == DialogResult.OK)
+            if (frmF.ShowDialog() == DialogResult.OK)
             {
                 Settings.CopyToFolder = frmF.SelectedPath;
                 CopySelectedFileToFolder();
@@ -96,8 +95,7 @@ namespace Universal_JukeBox
         private void pickFolderToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog frmF = new FolderBrowserDialog();
-            DialogResult DR = frmF.ShowDialog();
-            if (DR == DialogResult.OK)
+            if (frmF.ShowDialog() == DialogResult.OK)
             {
                 Settings.CopyToFolder = frmF.SelectedPath;
                 CopySelectedSystemFolderToFolder();
@@ -129,8 +127,7 @@ namespace Universal_JukeBox
         private void pickFolderToolStripMenuItem2_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog frmF = new FolderBrowserDialog();
-            DialogResult DR = frmF.ShowDialog();
-            if (DR == DialogResult.OK)
+            if (frmF.ShowDialog() == DialogResult.OK)
             {
                 Settings.CopyToFolder = frmF.SelectedPath;
                 CopySelectedPlaylistToFolder();
@@ -406,8 +403,7 @@ namespace Universal_JukeBox
             catch (Exception ex)
             {
                 // Yes continues with the next file. No makes the callers stop the whole batch.
-                DialogResult Msg = MessageBox.Show("Error copying file '" + SourceFile + "' To '" + Dest + "'" + "\r\n" + ex.Message + "\r\n\r\nContinue operation?", "Error", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                return (Msg == DialogResult.Yes);
+                return (MessageBox.Show("Error copying file '" + SourceFile + "' To '" + Dest + "'" + "\r\n" + ex.Message + "\r\n\r\nContinue operation?", "Error", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes);
             }
             finally
             {
