@@ -13,8 +13,7 @@ namespace Universal_JukeBox
             FileDialog FD = new OpenFileDialog();
             FD.Filter = "Radio Stations|*.ujr";
             FD.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-            DialogResult DR = FD.ShowDialog();
-            if (DR != DialogResult.OK)
+            if (FD.ShowDialog() != DialogResult.OK)
             {
                 FD.Dispose();
                 return;
