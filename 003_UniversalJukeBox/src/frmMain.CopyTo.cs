@@ -239,13 +239,13 @@ namespace Universal_JukeBox
                 fm.lbCurProgress.Text = "...";
                 fm.lbOverallProgress.Text = "...";
                 fm.Show(this);
-                foreach (cFile _F in Files)
+                foreach (cFile CurFile in Files)
                 {
                     TotalCopied++;
                     fm.lbOverallProgress.Text = TotalCopied.ToString() + " / " + Files.Count.ToString();
                     fm.ProgressBar2(TotalCopied, Files.Count);
                     Application.DoEvents();
-                    if (!CopyFileTo(Path.Combine(_F.FolderPath, _F.FileName), Settings.CopyToFolder, m_FileCopy_BufferSize, ref fm, true))
+                    if (!CopyFileTo(Path.Combine(CurFile.FolderPath, CurFile.FileName), Settings.CopyToFolder, m_FileCopy_BufferSize, ref fm, true))
                     {
                         break;
                     }
@@ -286,13 +286,13 @@ namespace Universal_JukeBox
                 fm.lbCurProgress.Text = "...";
                 fm.lbOverallProgress.Text = "...";
                 fm.Show(this);
-                foreach (cFile _F in Files)
+                foreach (cFile CurFile in Files)
                 {
                     TotalCopied++;
                     fm.lbOverallProgress.Text = TotalCopied.ToString() + " / " + Files.Count.ToString();
                     fm.ProgressBar2(TotalCopied, Files.Count);
                     Application.DoEvents();
-                    if (!CopyFileTo(Path.Combine(_F.FolderPath, _F.FileName), Settings.CopyToFolder, m_FileCopy_BufferSize, ref fm, true))
+                    if (!CopyFileTo(Path.Combine(CurFile.FolderPath, CurFile.FileName), Settings.CopyToFolder, m_FileCopy_BufferSize, ref fm, true))
                     {
                         break;
                     }
