@@ -62,7 +62,7 @@ namespace Universal_JukeBox
 			// Volume step per tick so a fade from 0 to 1 spans GetFadeTime() seconds. With a 50 ms
 			// interval and Normal speed: 1000/50 = 20 ticks per second, times 4 s = 80 ticks, so
 			// each tick adds 1/80 = 0.0125.
-			float FadeTime = 1f / (1000f / tmrAutoFadeIn.Interval * GetFadeTime());
+			float VolumeStep = 1f / (1000f / tmrAutoFadeIn.Interval * GetFadeTime());
 
 			int PrimCh = _PrimaryChannelIndex;
 			if (channel[PrimCh] == null || sound[PrimCh] == null)
@@ -83,7 +83,7 @@ namespace Universal_JukeBox
 			// stops playing. This keeps a finished track from leaving the timer running.
 			if ((CurVolume < (Settings.Volume)) && (ChannelIsPlaying != false))
 			{
-				NewVolume = CurVolume + FadeTime;
+				NewVolume = CurVolume + VolumeStep;
 				channel[PrimCh].setVolume(NewVolume);
 			}
 			else
@@ -100,7 +100,7 @@ namespace Universal_JukeBox
 			bool ChannelIsPlaying = false;
 			bool ChannelIsPaused = false;
 			float NewVolume;
-			float FadeTime = 1f / (1000f / tmrAutoFadeIn.Interval * GetFadeTime());
+			float VolumeStep = 1f / (1000f / tmrAutoFadeIn.Interval * GetFadeTime());
 
 			// The fade-out acts on the channel that is not primary, the one that was playing
 			// before the switch.
@@ -121,7 +121,7 @@ namespace Universal_JukeBox
 				channel[PrimCh].getVolume(ref CurVolume);
 				if ((CurVolume > 0) && (ChannelIsPlaying != false))
 				{
-					NewVolume = CurVolume - FadeTime;
+					NewVolume = CurVolume - VolumeStep;
 					channel[PrimCh].setVolume(NewVolume);
 				}
 				else
