@@ -104,8 +104,8 @@ namespace Universal_JukeBox
 
 			// The fade-out acts on the channel that is not primary, the one that was playing
 			// before the switch.
-			int PrimCh = (_PrimaryChannelIndex == 0) ? 1 : 0;
-			if (channel[PrimCh] == null || sound[PrimCh] == null)
+			int PrevCh = (_PrimaryChannelIndex == 0) ? 1 : 0;
+			if (channel[PrevCh] == null || sound[PrevCh] == null)
 			{
 				//this should not happen...
 				tmrAutoFadeOut.Enabled = false;
@@ -113,32 +113,32 @@ namespace Universal_JukeBox
 			}
 			else
 			{
-				channel[PrimCh].getPaused(ref ChannelIsPaused);
+				channel[PrevCh].getPaused(ref ChannelIsPaused);
 				if (ChannelIsPaused)
 					return;
 
-				channel[PrimCh].isPlaying(ref ChannelIsPlaying);
-				channel[PrimCh].getVolume(ref CurVolume);
+				channel[PrevCh].isPlaying(ref ChannelIsPlaying);
+				channel[PrevCh].getVolume(ref CurVolume);
 				if ((CurVolume > 0) && (ChannelIsPlaying != false))
 				{
 					NewVolume = CurVolume - VolumeStep;
-					channel[PrimCh].setVolume(NewVolume);
+					channel[PrevCh].setVolume(NewVolume);
 				}
 				else
 				{
 					//end of fade-out reached
-					if (sound[PrimCh] != null)
+					if (sound[PrevCh] != null)
 					{
-						if (channel[PrimCh] != null)
+						if (channel[PrevCh] != null)
 						{
-							channel[PrimCh].stop();
-							channel[PrimCh] = null;
+							channel[PrevCh].stop();
+							channel[PrevCh] = null;
 						}
 						// Both the channel and the sound slot are cleared so that UpdateChannelVis
 						// and the null checks at the top treat this slot as empty on the next
 						// tick.
-						sound[PrimCh].release();
-						sound[PrimCh] = null;
+						sound[PrevCh].release();
+						sound[PrevCh] = null;
 					}
 					tmrAutoFadeOut.Enabled = false;
 				}
