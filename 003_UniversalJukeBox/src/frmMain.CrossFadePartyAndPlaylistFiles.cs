@@ -481,8 +481,8 @@ namespace Universal_JukeBox
 			string[] PLTime;
 			DateTime CurTime = DateTime.Now;
 			lstPartyMode.BeginUpdate();
-			TimeSpan ReleasedTime;
-			TimeSpan SpentTime, TotalTime;
+			TimeSpan Duration;
+			TimeSpan TimeToPlay, TotalTime;
 			for (int i = 0; i < lstPartyMode.Items.Count; i++)
 			{
 				// Row 0 is the playing track. The start times of every other row depend on CurTime
@@ -493,13 +493,13 @@ namespace Universal_JukeBox
 					// previous one ends, so CurTime is advanced by that length after this row is
 					// written.
 					PLTime = lstPartyMode.Items[i].SubItems[5].Text.Split(':');
-					ReleasedTime = new TimeSpan(Convert.ToInt32(PLTime[0]), Convert.ToInt32(PLTime[1]), Convert.ToInt32(PLTime[2]));
+					Duration = new TimeSpan(Convert.ToInt32(PLTime[0]), Convert.ToInt32(PLTime[1]), Convert.ToInt32(PLTime[2]));
 					lstPartyMode.Items[i].SubItems[6].Text = CurTime.ToString("HH:mm:ss");
-					SpentTime = (CurTime - DateTime.Now);
+					TimeToPlay = (CurTime - DateTime.Now);
 					lstPartyMode.Items[i].SubItems[7].Text =
-						SpentTime.Hours.ToString("00") + ":" + SpentTime.Minutes.ToString("00")
-						+ ":" + SpentTime.Seconds.ToString("00");
-					CurTime = CurTime.Add(ReleasedTime);
+						TimeToPlay.Hours.ToString("00") + ":" + TimeToPlay.Minutes.ToString("00")
+						+ ":" + TimeToPlay.Seconds.ToString("00");
+					CurTime = CurTime.Add(Duration);
 
 					// With a fade-out, the next track starts GetFadeTime() seconds before the
 					// current one ends, so each start is pulled earlier by that overlap.
