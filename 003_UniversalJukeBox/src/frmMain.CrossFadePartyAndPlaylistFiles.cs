@@ -623,14 +623,14 @@ namespace Universal_JukeBox
 				// A dropped file contributes its folder, and anything else is taken as a folder
 				// path as it is. Duplicates are added only once to the scan list, and a path
 				// already known is re-enabled instead of added again.
-				var dis = new FileInfo(Drop);
-				if (dis.Exists)
+				var DropInfo = new FileInfo(Drop);
+				if (DropInfo.Exists)
 				{
-					CurPath = dis.DirectoryName;
+					CurPath = DropInfo.DirectoryName;
 				}
 				else
 				{
-					CurPath = dis.FullName;
+					CurPath = DropInfo.FullName;
 				}
 				if (Paths.IndexOf(CurPath) < 0)
 				{
@@ -781,7 +781,7 @@ namespace Universal_JukeBox
 			//get playlist files
 			int plSel = (int)lstPlayLists.SelectedItems[0].Tag;
 			var fol = new cFolder("", 0, 0m, 0, "");
-			List<cFile> files1 = fol.GetDBPlaylistFiles(plSel, "SortID", Con);
+			List<cFile> PlaylistFiles = fol.GetDBPlaylistFiles(plSel, "SortID", Con);
 
 			if (DoCopy)
 			{
@@ -790,11 +790,11 @@ namespace Universal_JukeBox
 				frmCF.lbCurProgress.Text = "...";
 				frmCF.lbOverallProgress.Text = "...";
 				frmCF.Show(this);
-				foreach (cFile f in files1)
+				foreach (cFile f in PlaylistFiles)
 				{
 					FileNo++;
-					frmCF.lbOverallProgress.Text = FileNo.ToString() + " / " + files1.Count.ToString();
-					frmCF.ProgressBar2(FileNo, files1.Count);
+					frmCF.lbOverallProgress.Text = FileNo.ToString() + " / " + PlaylistFiles.Count.ToString();
+					frmCF.ProgressBar2(FileNo, PlaylistFiles.Count);
 					Application.DoEvents();
 					// The same file name appears only once in the export folder. Later duplicates
 					// reuse the name without being copied again.
@@ -866,11 +866,11 @@ namespace Universal_JukeBox
 					TempStream = File.Open(tgtPath, FileMode.OpenOrCreate);
 					FileWriter = new BinaryWriter(TempStream);
 					FileWriter.Write(p.PlaylistName.Replace("[", "").Replace("]", ""));
-					FileWriter.Write(files1.Count);
-					for (int i = 0; i < files1.Count; i++)
+					FileWriter.Write(PlaylistFiles.Count);
+					for (int i = 0; i < PlaylistFiles.Count; i++)
 					{
-						FileWriter.Write(files1[i].FileName);
-						FileWriter.Write((int)files1[i].Attributes.DataSize);
+						FileWriter.Write(PlaylistFiles[i].FileName);
+						FileWriter.Write((int)PlaylistFiles[i].Attributes.DataSize);
 					}
 
 				}
