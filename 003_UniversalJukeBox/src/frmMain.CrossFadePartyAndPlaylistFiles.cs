@@ -920,9 +920,7 @@ namespace Universal_JukeBox
 			dlgOpen.CheckPathExists = true;
 			dlgOpen.Filter = "UJ Playlist (*.ujl)|*.ujl";
 
-			DialogResult Res = dlgOpen.ShowDialog();
-
-			if (Res != DialogResult.OK) return;
+			if (dlgOpen.ShowDialog() != DialogResult.OK) return;
 
 			LastImportFolder = Path.GetDirectoryName(dlgOpen.FileName);
 			var Paths = new System.Collections.ArrayList();
