@@ -8,7 +8,7 @@ namespace Universal_JukeBox
         /// The item's Tag holds an index into ColorSchemes. It is stored first so redraws triggered
         /// by LoadColorScheme read the new index.
         /// </summary>
-        private void TI_Click(object sender, EventArgs e)
+        private void ColorSchemeMenuItem_Click(object sender, EventArgs e)
         {
             Settings.ColorSchemeIndex = (int)((System.Windows.Forms.ToolStripItem)(sender)).Tag;
             LoadColorScheme(ColorSchemes[Settings.ColorSchemeIndex]);

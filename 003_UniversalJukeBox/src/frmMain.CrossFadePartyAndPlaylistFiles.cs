@@ -20,14 +20,14 @@ namespace Universal_JukeBox
 		private void minimizeToTrayToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
 		{
 			// The submenu is rebuilt on every opening so that it reflects the current schemes and
-			// checks the active one. Each item's Tag carries its scheme index for TI_Click.
+			// checks the active one. Each item's Tag carries its scheme index for ColorSchemeMenuItem_Click.
 			mnuChooseColorScheme.DropDownItems.Clear();
 
 			ToolStripMenuItem ti;
 
 			ti = (ToolStripMenuItem)mnuChooseColorScheme.DropDownItems.Add(
 				"Reset Color Schemes...");
-			ti.Click += TI_Click_Reset;
+			ti.Click += ResetColorSchemesMenuItem_Click;
 			mnuChooseColorScheme.DropDownItems.Add("-");
 			for (int i = 0; i < ColorSchemes.Count; i++)
 			{
@@ -36,11 +36,11 @@ namespace Universal_JukeBox
 				if (i == Settings.ColorSchemeIndex)
 					ti.Checked = true;
 				ti.Tag = i;
-				ti.Click += TI_Click;
+				ti.Click += ColorSchemeMenuItem_Click;
 			}
 		}
 
-		private void TI_Click_Reset(object sender, EventArgs e)
+		private void ResetColorSchemesMenuItem_Click(object sender, EventArgs e)
 		{
 			if (MessageBox.Show("Load default color-schemes?", "Load default?",
 				MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
