@@ -193,9 +193,7 @@ namespace Universal_JukeBox
 			try {
 				// Calls from another thread re-run this method on the UI thread and then return.
 				if (PosPanel.InvokeRequired) {
-					System.Windows.Forms.MethodInvoker  MI = null;
-					if (MI == null)
-						MI = () => { ShowLotusWaveformDone();return; };
+					System.Windows.Forms.MethodInvoker  MI = () => { ShowLotusWaveformDone();return; };
 
 					Invoke(MI);
 					return;
@@ -224,8 +222,7 @@ namespace Universal_JukeBox
 				
 				if (lstSystemFolders.SelectedItems.Count == 1) {
 					
-					string FolderPath;
-					FolderPath = lstSystemFolders.SelectedItems[0].SubItems[3].Text;
+					string FolderPath = lstSystemFolders.SelectedItems[0].SubItems[3].Text;
 					
 					_DropList.Add(FolderPath);
 					DragDropScan(_DropList, false);
