@@ -17,7 +17,7 @@ namespace Universal_JukeBox
 
 		#region Event handlers
 
-		private void minimizeToTrayToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
+		private void mnuOptions_DropDownOpening(object sender, EventArgs e)
 		{
 			// The submenu is rebuilt on every opening so that it reflects the current schemes and
 			// checks the active one. Each item's Tag carries its scheme index for ColorSchemeMenuItem_Click.

@@ -35,7 +35,7 @@ namespace Universal_JukeBox
             importPlaylistToolStripMenuItem = new ToolStripMenuItem();
             mnuPlaylistGenerateImportFile = new ToolStripMenuItem();
             toolStripMenuItem25 = new ToolStripSeparator();
-            writeToCDRomToolStripMenuItem = new ToolStripMenuItem();
+            openWithMediaPlayerToolStripMenuItem2 = new ToolStripMenuItem();
             toolStripMenuItem36 = new ToolStripSeparator();
             generateWaveformsToolStripMenuItem = new ToolStripMenuItem();
             lstFileIconsSmall = new ImageList(components);
@@ -279,7 +279,7 @@ namespace Universal_JukeBox
             // 
             // ctxPlaylist
             // 
-            ctxPlaylist.Items.AddRange(new ToolStripItem[] { addNewPlaylistToolStripMenuItem, toolStripMenuItem3, deletePlaylistToolStripMenuItem, toolStripMenuItem14, copyToToolStripMenuItem2, toolStripMenuItem20, importPlaylistToolStripMenuItem, mnuPlaylistGenerateImportFile, toolStripMenuItem25, writeToCDRomToolStripMenuItem, toolStripMenuItem36, generateWaveformsToolStripMenuItem });
+            ctxPlaylist.Items.AddRange(new ToolStripItem[] { addNewPlaylistToolStripMenuItem, toolStripMenuItem3, deletePlaylistToolStripMenuItem, toolStripMenuItem14, copyToToolStripMenuItem2, toolStripMenuItem20, importPlaylistToolStripMenuItem, mnuPlaylistGenerateImportFile, toolStripMenuItem25, openWithMediaPlayerToolStripMenuItem2, toolStripMenuItem36, generateWaveformsToolStripMenuItem });
             ctxPlaylist.Name = "ctxPlaylist";
             ctxPlaylist.Size = new Size(210, 188);
             ctxPlaylist.Opening += new System.ComponentModel.CancelEventHandler(ctxPlaylist_Opening);
@@ -367,13 +367,13 @@ namespace Universal_JukeBox
             toolStripMenuItem25.Name = "toolStripMenuItem25";
             toolStripMenuItem25.Size = new Size(206, 6);
             // 
-            // writeToCDRomToolStripMenuItem
+            // openWithMediaPlayerToolStripMenuItem2
             // 
-            writeToCDRomToolStripMenuItem.Image = Properties.Resources.play;
-            writeToCDRomToolStripMenuItem.Name = "writeToCDRomToolStripMenuItem";
-            writeToCDRomToolStripMenuItem.Size = new Size(209, 22);
-            writeToCDRomToolStripMenuItem.Text = "Open with Media Player...";
-            writeToCDRomToolStripMenuItem.Click += new EventHandler(writeToCDRomToolStripMenuItem_Click);
+            openWithMediaPlayerToolStripMenuItem2.Image = Properties.Resources.play;
+            openWithMediaPlayerToolStripMenuItem2.Name = "openWithMediaPlayerToolStripMenuItem2";
+            openWithMediaPlayerToolStripMenuItem2.Size = new Size(209, 22);
+            openWithMediaPlayerToolStripMenuItem2.Text = "Open with Media Player...";
+            openWithMediaPlayerToolStripMenuItem2.Click += new EventHandler(openWithMediaPlayerToolStripMenuItem2_Click);
             // 
             // toolStripMenuItem36
             // 
@@ -842,7 +842,7 @@ namespace Universal_JukeBox
             mnuOptions.Name = "mnuOptions";
             mnuOptions.Size = new Size(61, 20);
             mnuOptions.Text = "Options";
-            mnuOptions.DropDownOpening += new EventHandler(minimizeToTrayToolStripMenuItem_DropDownOpening);
+            mnuOptions.DropDownOpening += new EventHandler(mnuOptions_DropDownOpening);
             // 
             // menuOptionsMinimizeToTray
             // 

@@ -235,14 +235,14 @@ namespace Universal_JukeBox
                 deletePlaylistToolStripMenuItem.Enabled = ((int)lstPlayLists.SelectedItems[0].Tag != 1) && ((int)lstPlayLists.SelectedItems[0].Tag != 2);
                 copyToToolStripMenuItem2.Enabled = true;
                 mnuPlaylistGenerateImportFile.Enabled = true;
-                writeToCDRomToolStripMenuItem.Enabled = true;
+                openWithMediaPlayerToolStripMenuItem2.Enabled = true;
             }
             else
             {
                 deletePlaylistToolStripMenuItem.Enabled = false;
                 copyToToolStripMenuItem2.Enabled = false;
                 mnuPlaylistGenerateImportFile.Enabled = false;
-                writeToCDRomToolStripMenuItem.Enabled = false;
+                openWithMediaPlayerToolStripMenuItem2.Enabled = false;
             }
         }
         #endregion

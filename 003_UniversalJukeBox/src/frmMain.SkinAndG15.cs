@@ -845,7 +845,7 @@ namespace Universal_JukeBox
 			mnuLCD_TopMost.Checked = !mnuLCD_TopMost.Checked;
 		}
 
-		private void writeToCDRomToolStripMenuItem_Click(object sender, System.EventArgs e)
+		private void openWithMediaPlayerToolStripMenuItem2_Click(object sender, System.EventArgs e)
 		{
 			if (lstPlayLists.SelectedItems.Count != 1)
 				return;

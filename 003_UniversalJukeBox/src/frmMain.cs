@@ -319,7 +319,7 @@ namespace Universal_JukeBox
         private ToolStripMenuItem mnuLCD_SCROLL_TEXTS;
         private ToolStripSeparator toolStripMenuItem34;
         private ToolStripMenuItem mnuLCD_TopMost;
-        private ToolStripMenuItem writeToCDRomToolStripMenuItem;
+        private ToolStripMenuItem openWithMediaPlayerToolStripMenuItem2;
         private ToolStripMenuItem openWithMediaPlayerToolStripMenuItem;
         private ToolStripMenuItem openWithMediaPlayerToolStripMenuItem1;
         private ToolStripSeparator toolStripMenuItem36;
