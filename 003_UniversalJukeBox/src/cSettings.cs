@@ -25,7 +25,7 @@ namespace Universal_JukeBox
     /// If not, it is assumed not supported, defaults are used, and file will be
     /// overwritten on closedown.
     /// </summary>
-    private int m_FileFormatVersion = 22;
+    private int m_FileFormatVersion = _FileFormatVersion;
 
     /// <summary>
     /// When scanning, how each mode should be interpreted
@@ -994,8 +994,8 @@ namespace Universal_JukeBox
         Data = new BinaryWriter(TheFile);
  
         int I = 0;
-        // Writes the instance field, which is 22, not the _FileFormatVersion constant. Both must
-        // change together, or LoadSettings will reject the files this method writes.
+        // Writes the instance field, which starts as the _FileFormatVersion constant that
+        // LoadSettings accepts.
         Data.Write(this.m_FileFormatVersion);
         Data.Write(m_LastFolderID);
         Data.Write(m_LastFileID);
