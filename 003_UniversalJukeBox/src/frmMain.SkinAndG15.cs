@@ -900,9 +900,7 @@ namespace Universal_JukeBox
 		
 			// The player path is built from the Program Files folder of the running process.
 			string Program = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles),"Windows Media Player\\wmplayer.exe");
-			ProcessStartInfo ps = new ProcessStartInfo(Program, "\"" + TempFile + "\"");
-			
-			Process.Start(ps.FileName, ps.Arguments);
+			Process.Start(Program, "\"" + TempFile + "\"");
 		}
 
 		private void openWithMediaPlayerToolStripMenuItem1_Click(object sender, System.EventArgs e)
